@@ -1,0 +1,925 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using System.Drawing;
+using Microsoft.WindowsCE.Forms;
+using System.Text;
+using Dbasic;
+
+namespace Dbasic
+{
+	public partial class b4p
+	{
+		/// <summary>
+		/// Fills the six photo slots for 1-based page n of the current DefaultView. Slot k (0 to 5)
+		/// shows row 6*(n-1)+k, so page 3 shows rows 12 to 17. The caller must set var__main_recs,
+		/// var__main_curpage, var__main_pages and var__main_titlos first, because they are read
+		/// here for the bounds checks and the window title.
+		/// </summary>
+		string __main_fill_page(string var__main_n)
+		{
+			string var_sid = "";
+            string var_start = "";
+            string var__main_fill_page = "";
+            try {
+				// An empty n is read as 0, which gives a start of -6. Callers pass a page number
+				// of 1 or more.
+				double dd = 6 * ( ((var__main_n=="") ? 0 : double.Parse(var__main_n, cul)) - 1);
+				var_start = dd.ToString(cul);
+				__main_form5.Text = var__main_titlos + " (" + var__main_curpage + "/" + var__main_pages + ")";
+				// A slot is filled only while its row index is below the record count. On the last
+				// page of 8 records (start 6), slots 1 and 2 get rows 6 and 7, and slots 3 to 6
+				// are hidden and their labels cleared.
+				if (((var_start=="")?0:double.Parse(var_start, cul)) + 0 < ((var__main_recs=="")?0:double.Parse(var__main_recs, cul)))
+                {
+					var_sid = (string)(__main_table1.GetCell("aa", (int) ((var_start== "") ? 0 : double.Parse(var_start, cul)) + 0, true));
+					// The label holds the breed name, two line breaks, then "~" and the row index.
+					// __main_i1_buttonup passes this text with "2" and "~" to __main_get_part and
+					// opens the card for the result, so the "~" index must stay at the end of the
+					// label.
+					__main_l1.Text = (string)(__main_table1.GetCell("Breed", (int) ((var_start== "") ? 0 : double.Parse(var_start, cul)) + 0, true)) + '\n'.ToString(cul) + '\r'.ToString(cul) + '\n'.ToString(cul) + '\r'.ToString(cul) + "~" + (((var_start== "") ? 0 : double.Parse(var_start, cul)) + 0).ToString(cul);
+					// __main_img0 only holds the loaded file. Each slot gets its own Bitmap copy,
+					// so the next slot's load into __main_img0 does not change this slot's
+					// picture.
+					__main_img0.MyBitmap = Other.GetBitmapFromString("breeds\\" + var_sid + ".jpg");
+					__main_i1.MyBitmap = Other.GetBitmapFromString(new Bitmap(__main_img0.MyBitmap));
+					__main_i1.Visible = bool.Parse(("true").ToLower(cul));
+				}
+                else {
+					// Clearing the label as well as hiding the image keeps an old "~" index from a
+					// previous page out of the hidden slot.
+					__main_i1.Visible = bool.Parse(("false").ToLower(cul));
+					__main_l1.Text = "";
+				}
+				if (((var_start=="")?0:double.Parse(var_start, cul)) + 1 < ((var__main_recs=="")?0:double.Parse(var__main_recs, cul)))
+                {
+					var_sid = (string)(__main_table1.GetCell("aa", (int) ((var_start== "") ? 0 : double.Parse(var_start, cul)) + 1, true));
+					__main_l2.Text = (string)(__main_table1.GetCell("Breed", (int) ((var_start== "") ? 0 : double.Parse(var_start, cul)) + 1, true)) + '\n'.ToString(cul) + '\r'.ToString(cul) + '\n'.ToString(cul) + '\r'.ToString(cul) + "~" + (((var_start== "") ? 0 : double.Parse(var_start, cul)) + 1).ToString(cul);
+					__main_img0.MyBitmap = Other.GetBitmapFromString("breeds\\" + var_sid + ".jpg");
+					__main_i2.MyBitmap = Other.GetBitmapFromString(new Bitmap(__main_img0.MyBitmap));
+					__main_i2.Visible = bool.Parse(("true").ToLower(cul));
+				} else {
+					__main_i2.Visible = bool.Parse(("false").ToLower(cul));
+					__main_l2.Text = "";
+				}
+				if (((var_start=="")?0:double.Parse(var_start, cul)) + 2 < ((var__main_recs=="")?0:double.Parse(var__main_recs, cul)))
+                {
+					var_sid = (string)(__main_table1.GetCell("aa", (int) ((var_start== "") ? 0 : double.Parse(var_start, cul)) + 2, true));
+					__main_l3.Text = (string)(__main_table1.GetCell("Breed", (int) ((var_start== "") ? 0 : double.Parse(var_start, cul)) + 2, true)) + '\n'.ToString(cul) + '\r'.ToString(cul) + '\n'.ToString(cul) + '\r'.ToString(cul) + "~" + (((var_start== "") ? 0 : double.Parse(var_start, cul)) + 2).ToString(cul);
+					__main_img0.MyBitmap = Other.GetBitmapFromString("breeds\\" + var_sid + ".jpg");
+					__main_i3.MyBitmap = Other.GetBitmapFromString(new Bitmap(__main_img0.MyBitmap));
+					__main_i3.Visible = bool.Parse(("true").ToLower(cul));
+				} else {
+					__main_i3.Visible = bool.Parse(("false").ToLower(cul));
+					__main_l3.Text = "";
+				}
+				if (((var_start=="")?0:double.Parse(var_start, cul)) + 3 < ((var__main_recs=="")?0:double.Parse(var__main_recs, cul)))
+                {
+					var_sid = (string)(__main_table1.GetCell("aa", (int) ((var_start== "") ? 0 : double.Parse(var_start, cul)) + 3, true));
+					__main_l4.Text = (string)(__main_table1.GetCell("Breed", (int) ((var_start== "") ? 0 : double.Parse(var_start, cul)) + 3, true)) + '\n'.ToString(cul) + '\r'.ToString(cul) + '\n'.ToString(cul) + '\r'.ToString(cul) + "~" + (((var_start== "") ? 0 : double.Parse(var_start, cul)) + 3).ToString(cul);
+					__main_img0.MyBitmap = Other.GetBitmapFromString("breeds\\" + var_sid + ".jpg");
+					__main_i4.MyBitmap = Other.GetBitmapFromString(new Bitmap(__main_img0.MyBitmap));
+					__main_i4.Visible = bool.Parse(("true").ToLower(cul));
+				} else {
+					__main_i4.Visible = bool.Parse(("false").ToLower(cul));
+					__main_l4.Text = "";
+				}
+				if (((var_start=="")?0:double.Parse(var_start, cul)) + 4 < ((var__main_recs=="")?0:double.Parse(var__main_recs, cul)))
+                {
+					var_sid = (string)(__main_table1.GetCell("aa", (int) ((var_start== "") ? 0 : double.Parse(var_start, cul)) + 4, true));
+					__main_l5.Text = (string)(__main_table1.GetCell("Breed", (int) ((var_start== "") ? 0 : double.Parse(var_start, cul)) + 4, true)) + '\n'.ToString(cul) + '\r'.ToString(cul) + '\n'.ToString(cul) + '\r'.ToString(cul) + "~" + (((var_start== "") ? 0 : double.Parse(var_start, cul)) + 4).ToString(cul);
+					__main_img0.MyBitmap = Other.GetBitmapFromString("breeds\\" + var_sid + ".jpg");
+					__main_i5.MyBitmap = Other.GetBitmapFromString(new Bitmap(__main_img0.MyBitmap));
+					__main_i5.Visible = bool.Parse(("true").ToLower(cul));
+				} else {
+					__main_i5.Visible = bool.Parse(("false").ToLower(cul));
+					__main_l5.Text = "";
+				}
+				if (((var_start=="")?0:double.Parse(var_start, cul)) + 5 < ((var__main_recs=="")?0:double.Parse(var__main_recs, cul)))
+                {
+					var_sid = (string)(__main_table1.GetCell("aa", (int) ((var_start== "") ? 0 : double.Parse(var_start, cul)) + 5, true));
+					__main_l6.Text = (string)(__main_table1.GetCell("Breed", (int) ((var_start== "") ? 0 : double.Parse(var_start, cul)) + 5, true)) + '\n'.ToString(cul) + '\r'.ToString(cul) + '\n'.ToString(cul) + '\r'.ToString(cul) + "~" + (((var_start== "") ? 0 : double.Parse(var_start, cul)) + 5).ToString(cul);
+					__main_img0.MyBitmap = Other.GetBitmapFromString("breeds\\" + var_sid + ".jpg");
+					__main_i6.MyBitmap = Other.GetBitmapFromString(new Bitmap(__main_img0.MyBitmap));
+					__main_i6.Visible = bool.Parse(("true").ToLower(cul));
+				} else {
+					__main_i6.Visible = bool.Parse(("false").ToLower(cul));
+					__main_l6.Text = "";
+				}
+				var__main_fill_page = "";
+				return var__main_fill_page;
+			}
+            catch (Exception __dbasic_ex) {
+				// Every handler here reports through ShowError and returns an empty string, so a
+				// failure partway through can leave some slots updated and others not.
+				ShowError(__dbasic_ex, "__main_fill_page");
+				var__main_fill_page = "";
+				return var__main_fill_page;
+			}
+		}
+		string __main_imagebutton21_buttonup()
+		{
+			string var__main_imagebutton21_buttonup = "";
+			try {
+				// Removes any search filter and shows the full count in the By Name title. Unlike
+				// __main_imagebutton1_buttonup, it does not reset the sort or show the form.
+				__main_table1.dataTable.DefaultView.RowFilter = "";
+				__main_form4.Text = "By Name (" + __main_table1.dataTable.DefaultView.Count.ToString(cul) + ")";
+				var__main_imagebutton21_buttonup = "";
+				return var__main_imagebutton21_buttonup;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_imagebutton21_buttonup");
+				var__main_imagebutton21_buttonup = "";
+				return var__main_imagebutton21_buttonup;
+			}
+		}
+		string __main_menu52_click()
+		{
+			string var__main_menu52_click = "";
+			try {
+				__main_form8.close();
+				var__main_menu52_click = "";
+				return var__main_menu52_click;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_menu52_click");
+				var__main_menu52_click = "";
+				return var__main_menu52_click;
+			}
+		}
+		string __main_menu28_click()
+		{
+			string var__main_menu28_click = "";
+			try {
+				__main_form7.show();
+				var__main_menu28_click = "";
+				return var__main_menu28_click;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_menu28_click");
+				var__main_menu28_click = "";
+				return var__main_menu28_click;
+			}
+		}
+		string __main_ib6_buttonup()
+		{
+			string var__main_ib6_buttonup = "";
+			try {
+				__main_show_breed("6");
+				var__main_ib6_buttonup = "";
+				return var__main_ib6_buttonup;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_ib6_buttonup");
+				var__main_ib6_buttonup = "";
+				return var__main_ib6_buttonup;
+			}
+		}
+		string __main_imagebutton14_buttonup()
+		{
+			string var__main_imagebutton14_buttonup = "";
+			try {
+				var__main_imagebutton14_buttonup = "";
+				return var__main_imagebutton14_buttonup;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_imagebutton14_buttonup");
+				var__main_imagebutton14_buttonup = "";
+				return var__main_imagebutton14_buttonup;
+			}
+		}
+		/// <summary>
+		/// Applies the search text as a DefaultView filter. The first radio button means "starts
+		/// with" (pattern text*), otherwise "contains" (pattern *text*).
+		/// </summary>
+		string __main_imagebutton25_buttonup()
+		{
+			string var_k = "";
+			string __main_imagebutton25_buttonup = "";
+			try {
+				if (__main_radiobtn1.Checked.ToString(cul).ToLower(cul).ToLower(cul) == ("true"))
+                {
+					// Single quotes are doubled so a typed apostrophe stays inside the filter
+					// literal: ab'c becomes 'ab''c*'.
+					__main_table1.dataTable.DefaultView.RowFilter = "Breed LIKE '" + __main_textbox5.Text.Replace("'", "''") + "*'";
+				} else {
+					__main_table1.dataTable.DefaultView.RowFilter = "Breed LIKE '*" + __main_textbox5.Text.Replace("'", "''") + "*'";
+				}
+				if (__main_table1.dataTable.DefaultView.Count.ToString(cul) == ("0")) {
+					// The RetryCancel result is stored as its integer value. 2 is
+					// DialogResult.Cancel, and Retry is any other value.
+					var_k = ((int) MessageBox.Show("No records found that matched to your search criteria...", "Search", MessageBoxButtons.RetryCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul);
+					// Cancel closes the search form with the empty filter still applied. Retry
+					// clears the box and keeps the search form open.
+					if (LCompareEqual(var_k, ("2"))) {
+						__main_textbox5.Text = "";
+						__main_form11.close();
+					} else {
+						__main_textbox5.Text = "";
+						__main_textbox5.Focus();
+					}
+				} else {
+					__main_form11.close();
+					if (__main_radiobtn1.Checked.ToString(cul).ToLower(cul).ToLower(cul) == ("true")) {
+						// The title marks the match type: 'text..' for starts-with and '..text..'
+						// for contains, followed by the match count.
+						__main_form4.Text = "Filter: '" + __main_textbox5.Text + "..' (" + __main_table1.dataTable.DefaultView.Count.ToString(cul) + ")";
+					} else {
+						__main_form4.Text = "Filter: '.." + __main_textbox5.Text + "..' (" + __main_table1.dataTable.DefaultView.Count.ToString(cul) + ")";
+					}
+					__main_form4.show();
+				}
+				__main_imagebutton25_buttonup = "";
+				return __main_imagebutton25_buttonup;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_imagebutton25_buttonup");
+				__main_imagebutton25_buttonup = "";
+				return __main_imagebutton25_buttonup;
+			}
+		}
+		/// <summary>
+		/// Maps group codes "1" to "8" to display names. Any other value, including empty, gives an
+		/// empty string.
+		/// </summary>
+		string __main_add_cat(string var__main_what)
+		{
+			string var__main_add_cat = "";
+			try {
+				if (var__main_what == "1") {
+					var__main_add_cat = "Sporting";
+				} else if (var__main_what == "2") {
+					var__main_add_cat = "Hound";
+				} else if (var__main_what == "3") {
+					var__main_add_cat = "Working";
+				} else if (var__main_what == "4") {
+					var__main_add_cat = "Terrier";
+				} else if (var__main_what == "5") {
+					var__main_add_cat = "Toy";
+				} else if (var__main_what == "6") {
+					var__main_add_cat = "Non Sport.";
+				} else if (var__main_what == "7") {
+					var__main_add_cat = "Herding";
+				} else if (var__main_what == "8") {
+					var__main_add_cat = "Misc.";
+				}
+				return var__main_add_cat;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_add_cat");
+				var__main_add_cat = "";
+				return var__main_add_cat;
+			}
+		}
+		string __main_menu57_click()
+		{
+			string var__main_menu57_click = "";
+			try {
+				__main_form4.close();
+				var__main_menu57_click = "";
+				return var__main_menu57_click;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_menu57_click");
+				var__main_menu57_click = "";
+				return var__main_menu57_click;
+			}
+		}
+		/// <summary>
+		/// Age calculator. __main_combobox2 picks the size (0 to 3 give S, M, L, X), and
+		/// __main_combobox3 picks the dog's age step.
+		/// </summary>
+		string __main_imagebutton8_buttonup()
+		{
+			string var_a = "";
+			string var_m = "";
+			string var_m2 = "";
+			string var_m3 = "";
+			string __main_imagebutton8_buttonup = "";
+			String NextSelectCaseVariable;
+			try {
+				var_m2 = "0";
+				var_m = "0";
+				var_m3 = "0";
+				NextSelectCaseVariable = __main_combobox2.SelectedIndex.ToString(cul);
+				if ((NextSelectCaseVariable == ("0"))) {
+					var_m2 = "S";
+				} else if ((NextSelectCaseVariable == ("1"))) {
+					var_m2 = "M";
+				} else if ((NextSelectCaseVariable == ("2"))) {
+					var_m2 = "L";
+				} else if ((NextSelectCaseVariable == ("3"))) {
+					var_m2 = "X";
+				}
+				var_m = __main_combobox3.SelectedIndex.ToString(cul);
+				// The first eight steps map to fixed human years (2, 6, 10, 12, 14, 16, 20, 24),
+				// whatever the size.
+				if (LCompareEqual(var_m, ("0"))) {
+					var_m3 = "2";
+				} else if (LCompareEqual(var_m, ("1"))) {
+					var_m3 = "6";
+				} else if (LCompareEqual(var_m, ("2"))) {
+					var_m3 = "10";
+				} else if (LCompareEqual(var_m, ("3"))) {
+					var_m3 = "12";
+				} else if (LCompareEqual(var_m, ("4"))) {
+					var_m3 = "14";
+				} else if (LCompareEqual(var_m, ("5"))) {
+					var_m3 = "16";
+				} else if (LCompareEqual(var_m, ("6"))) {
+					var_m3 = "20";
+				} else if (LCompareEqual(var_m, ("7"))) {
+					var_m3 = "24";
+				} else {
+					// From step 8 on, each step past 7 adds 5 years for S or M, 6 for L and 7 for
+					// X. Step 10 for L gives 24 + 6*3 = 42.
+					var_a = (__main_combobox3.SelectedIndex - 7).ToString(cul);
+					// With no size selected, var_m2 stays "0", none of these branches match, and
+					// the label shows 0.
+					if (LCompareEqual(var_m2, ("S")) || LCompareEqual(var_m2, ("M"))) {
+						var_m3 = (24 + ( 5 * ((var_a == "") ? 0 : double.Parse(var_a, cul)))).ToString(cul);
+					}
+					if (LCompareEqual(var_m2, ("L"))) {
+						var_m3 = (24 + ( 6 * ((var_a == "") ? 0 : double.Parse(var_a, cul)))).ToString(cul);
+					}
+					if (LCompareEqual(var_m2, ("X"))) {
+						var_m3 = (24 + ( 7 * ((var_a == "") ? 0 : double.Parse(var_a, cul)))).ToString(cul);
+					}
+				}
+				__main_label22.Text = var_m3;
+				__main_imagebutton8_buttonup = "";
+				return __main_imagebutton8_buttonup;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_imagebutton8_buttonup");
+				__main_imagebutton8_buttonup = "";
+				return __main_imagebutton8_buttonup;
+			}
+		}
+		/// <summary>
+		/// Lists breeds of size n ("1" to "3") in pages of six. The filter matches the csize column
+		/// as text, so n must not contain a quote.
+		/// </summary>
+		string __main_show_size(string var__main_n)
+		{
+			string __main_show_size = "";
+			String NextSelectCaseVariable;
+			try {
+				__main_table1.dataTable.DefaultView.RowFilter = "csize='" + var__main_n + "'";
+				var__main_recs = __main_table1.dataTable.DefaultView.Count.ToString(cul);
+				var__main_curpage = ("1");
+				// The page count is __main_myround(recs/6), plus one page when recs is not a
+				// multiple of 6.
+				var__main_pages = __main_myround((((var__main_recs=="")?0:double.Parse(var__main_recs, cul)) / 6).ToString(cul));
+				if (((var__main_recs=="")?0:double.Parse(var__main_recs, cul)) % 6 > 0) {
+					var__main_pages = (((var__main_pages=="")?0:double.Parse(var__main_pages, cul)) + 1).ToString(cul);
+				}
+				// Only "1" to "3" set a title. Any other n keeps the previous title.
+				NextSelectCaseVariable = var__main_n;
+				if ((NextSelectCaseVariable == ("1"))) {
+					var__main_titlos = "Small";
+				} else if ((NextSelectCaseVariable == ("2"))) {
+					var__main_titlos = "Medium";
+				} else if ((NextSelectCaseVariable == ("3"))) {
+					var__main_titlos = "Large";
+				}
+				// Must run after the count, page and title above are set, because __main_fill_page
+				// reads all of them.
+				__main_fill_page(var__main_curpage);
+				__main_form5.show();
+				__main_show_size = "";
+				return __main_show_size;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_show_size");
+				__main_show_size = "";
+				return __main_show_size;
+			}
+		}
+		string __main_menu46_click()
+		{
+			string var__main_menu46_click = "";
+			try {
+				__main_form7.close();
+				var__main_menu46_click = "";
+				return var__main_menu46_click;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_menu46_click");
+				var__main_menu46_click = "";
+				return var__main_menu46_click;
+			}
+		}
+		string __main_imagebutton2_buttonup()
+		{
+			string var__main_imagebutton2_buttonup = "";
+			try {
+				// The sort is set before the form opens. It stays on the shared DefaultView for
+				// every later listing and card lookup.
+				__main_table1.dataTable.DefaultView.Sort = "Breed ASC";
+				__main_form2.show();
+				var__main_imagebutton2_buttonup = "";
+				return var__main_imagebutton2_buttonup;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_imagebutton2_buttonup");
+				var__main_imagebutton2_buttonup = "";
+				return var__main_imagebutton2_buttonup;
+			}
+		}
+		string __main_menu21_click()
+		{
+			string var__main_menu21_click = "";
+			try {
+				// Leaving the search form this way clears the filter, so a previous search does
+				// not stay applied.
+				__main_table1.dataTable.DefaultView.RowFilter = "";
+				__main_form11.close();
+				var__main_menu21_click = "";
+				return var__main_menu21_click;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_menu21_click");
+				var__main_menu21_click = "";
+				return var__main_menu21_click;
+			}
+		}
+		string __main_menu11_click()
+		{
+			string var__main_menu11_click = "";
+			try {
+				__main_form7.show();
+				var__main_menu11_click = "";
+				return var__main_menu11_click;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_menu11_click");
+				var__main_menu11_click = "";
+				return var__main_menu11_click;
+			}
+		}
+		string __main_menu14_click()
+		{
+			string var__main_menu14_click = "";
+			try {
+				__main_form9.close();
+				var__main_menu14_click = "";
+				return var__main_menu14_click;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_menu14_click");
+				var__main_menu14_click = "";
+				return var__main_menu14_click;
+			}
+		}
+		/// <summary>
+		/// Closing mainForm is tried first. CloseProgram is used only when there is no main form.
+		/// </summary>
+		string __main_menu1_click()
+		{
+			string var__main_menu1_click = "";
+			try {
+				if (mainForm != null) {
+					mainForm.Close();
+				} else {
+					CloseProgram();
+				}
+				var__main_menu1_click = "";
+				return var__main_menu1_click;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_menu1_click");
+				var__main_menu1_click = "";
+				return var__main_menu1_click;
+			}
+		}
+		string __main_imagebutton4_buttonup()
+		{
+			string __main_imagebutton4_buttonup = "";
+			try {
+				__main_form9.show();
+				__main_imagebutton4_buttonup = "";
+				return __main_imagebutton4_buttonup;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_imagebutton4_buttonup");
+				__main_imagebutton4_buttonup = "";
+				return __main_imagebutton4_buttonup;
+			}
+		}
+		string __main_menu34_click()
+		{
+			string var__main_menu34_click = "";
+			try {
+				__main_form7.show();
+				var__main_menu34_click = "";
+				return var__main_menu34_click;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_menu34_click");
+				var__main_menu34_click = "";
+				return var__main_menu34_click;
+			}
+		}
+		string __main_menu3_click()
+		{
+			string var__main_menu3_click = "";
+			try {
+				__main_form2.close();
+				var__main_menu3_click = "";
+				return var__main_menu3_click;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_menu3_click");
+				var__main_menu3_click = "";
+				return var__main_menu3_click;
+			}
+		}
+		string __main_menu17_click()
+		{
+			string var__main_menu17_click = "";
+			try {
+				__main_form7.show();
+				var__main_menu17_click = "";
+				return var__main_menu17_click;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_menu17_click");
+				var__main_menu17_click = "";
+				return var__main_menu17_click;
+			}
+		}
+		string __main_i3_buttonup()
+		{
+			string var_t = "";
+			string __main_i3_buttonup = "";
+			try {
+				var_t = __main_get_part(__main_l3.Text, ("2"), ("~"));
+				__main_showcard(var_t);
+				__main_i3_buttonup = "";
+				return __main_i3_buttonup;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_i3_buttonup");
+				__main_i3_buttonup = "";
+				return __main_i3_buttonup;
+			}
+		}
+		string __main_image3_click()
+		{
+			string var__main_image3_click = "";
+			try {
+				__main_form3.close();
+				var__main_image3_click = "";
+				return var__main_image3_click;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_image3_click");
+				var__main_image3_click = "";
+				return var__main_image3_click;
+			}
+		}
+		/// <summary>
+		/// The filter is cleared before the count is read, so the title shows the total number of
+		/// breeds.
+		/// </summary>
+		string __main_imagebutton1_buttonup()
+		{
+			string var__main_imagebutton1_buttonup = "";
+			try {
+				__main_table1.dataTable.DefaultView.RowFilter = "";
+				__main_table1.dataTable.DefaultView.Sort = "Breed ASC";
+				__main_form4.Text = "By Name (" + __main_table1.dataTable.DefaultView.Count.ToString(cul) + ")";
+				__main_form4.show();
+				var__main_imagebutton1_buttonup = "";
+				return var__main_imagebutton1_buttonup;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_imagebutton1_buttonup");
+				var__main_imagebutton1_buttonup = "";
+				return var__main_imagebutton1_buttonup;
+			}
+		}
+		string __main_imagebutton3_buttonup()
+		{
+			string var__main_imagebutton3_buttonup = "";
+			try {
+				__main_table1.dataTable.DefaultView.Sort = "Breed ASC";
+				__main_form8.show();
+				var__main_imagebutton3_buttonup = "";
+				return var__main_imagebutton3_buttonup;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_imagebutton3_buttonup");
+				var__main_imagebutton3_buttonup = "";
+				return var__main_imagebutton3_buttonup;
+			}
+		}
+		string __main_menu26_click()
+		{
+			string var__main_menu26_click = "";
+			try {
+				__main_form3.close();
+				var__main_menu26_click = "";
+				return var__main_menu26_click;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_menu26_click");
+				var__main_menu26_click = "";
+				return var__main_menu26_click;
+			}
+		}
+		/// <summary>
+		/// Shows the card for row n of the current DefaultView. The "~" index from a page label is
+		/// used directly, so the view's filter and sort must be the same as when the page was
+		/// filled.
+		/// </summary>
+		string __main_showcard(string var__main_n)
+		{
+			string var__main_showcard = "";
+			string var_m = "";
+			string var_card = "";
+			string var_name_0 = "";
+			string var__main_n2 = "";
+			string var_group_5 = "";
+			string var_size_5 = "";
+			string var_sid = "";
+			string var_line = "";
+			try {
+				var_name_0 = (string)(__main_table1.GetCell("Breed", (int) (var__main_n== "" ? 0 : double.Parse(var__main_n, cul)), true));
+				var_group_5 = (string)(__main_table1.GetCell("Group", (int) (var__main_n== "" ? 0 : double.Parse(var__main_n, cul)), true));
+				var_size_5 = (string)(__main_table1.GetCell("Size", (int) (var__main_n== "" ? 0 : double.Parse(var__main_n, cul)), true));
+				var_sid = (string)(__main_table1.GetCell("Aa", (int) (var__main_n== "" ? 0 : double.Parse(var__main_n, cul)), true));
+				// Only S, M and L are spelled out. Any other stored size, such as X, is shown as
+				// stored.
+				if (LCompareEqual(var_size_5, ("S"))) {
+					var_size_5 = "Small";
+				} else if (LCompareEqual(var_size_5, ("M"))) {
+					var_size_5 = "Medium";
+				} else if (LCompareEqual(var_size_5, ("L"))) {
+					var_size_5 = "Large";
+				}
+				__main_image4.MyBitmap = Other.GetBitmapFromString("breeds\\" + var_sid + ".jpg");
+				__main_label16.Text = var_name_0 + '\n'.ToString(cul) + '\r'.ToString(cul) + "Group: " + var_group_5 + '\n'.ToString(cul) + '\r'.ToString(cul) + "Size: " + var_size_5;
+				// Cleared first so that a breed with no .dat file does not show the notes of the
+				// card opened before it.
+				__main_textbox4.Text = "";
+				var_card = "";
+				if (File.Exists(Path.Combine(b4pdir, "breeds\\" + var_sid + ".dat")).ToString(cul).ToLower(cul) == ("true")) {
+					// The reader is registered under the fixed key "_main_c1". The Add on the
+					// table of streams throws if that key is still present, so the close and
+					// remove below must run before the next card opens.
+					htStreams.Add("_main_c1", new CStreamReader(Path.Combine(b4pdir, "breeds\\" + var_sid + ".dat"), Encoding.UTF8));
+					var__main_n2 = ((CStreamReader)htStreams["_main_c1"]).ReadLine();
+					// A null from ReadLine is turned into the "@eof@" sentinel. A file line whose
+					// text is exactly "@eof@" therefore also ends the read.
+					var_line = (var__main_n2 == null ? "@eof@" : var__main_n2);
+					var_card = var_card + var_line + '\r'.ToString(cul) + '\n'.ToString(cul);
+					while (!LCompareEqual(var_line, ("@eof@"))) {
+						var_m = ((CStreamReader)htStreams["_main_c1"]).ReadLine();
+						var_line = (var_m == null ? "@eof@" : var_m);
+						if (!LCompareEqual(var_line, ("@eof@"))) {
+							// Each line of the notes file, read as UTF-8, is appended with CRLF so
+							// the multiline textbox shows the file's line breaks.
+							var_card = var_card + var_line + '\r'.ToString(cul) + '\n'.ToString(cul);
+						}
+					}
+					if (htStreams.Contains("_main_c1")) {
+						((IStream)htStreams["_main_c1"]).Close();
+						htStreams.Remove("_main_c1");
+						GC.Collect();
+					}
+					__main_textbox4.Text = var_card;
+				}
+				__main_form10.show();
+				var__main_showcard = "";
+				return var__main_showcard;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_showcard");
+				var__main_showcard = "";
+				return var__main_showcard;
+			}
+		}
+		/// <summary>
+		/// The combo index is 0-based, and __main_group_info is passed index + 1. The first entry
+		/// sends "1".
+		/// </summary>
+		string __main_combobox1_selectionchanged(string var__main_index, string var__main_value)
+		{
+			string __main_combobox1_selectionchanged = "";
+			try {
+				__main_group_info(( ((var__main_index=="")?0:double.Parse(var__main_index, cul)) + 1).ToString(cul));
+				__main_combobox1_selectionchanged = "";
+				return __main_combobox1_selectionchanged;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_combobox1_selectionchanged");
+				__main_combobox1_selectionchanged = "";
+				return __main_combobox1_selectionchanged;
+			}
+		}
+		string __main_menu23_click()
+		{
+			string var__main_menu23_click = "";
+			try {
+				__main_form7.show();
+				var__main_menu23_click = "";
+				return var__main_menu23_click;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_menu23_click");
+				var__main_menu23_click = "";
+				return var__main_menu23_click;
+			}
+		}
+		string __main_i6_buttonup()
+		{
+			string var_t = "";
+			string __main_i6_buttonup = "";
+			try {
+				var_t = __main_get_part(__main_l6.Text, ("2"), ("~"));
+				__main_showcard(var_t);
+				__main_i6_buttonup = "";
+				return __main_i6_buttonup;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_i6_buttonup");
+				__main_i6_buttonup = "";
+				return __main_i6_buttonup;
+			}
+		}
+		string __main_imagebutton27_buttonup()
+		{
+			string __main_imagebutton27_buttonup = "";
+			try {
+				__main_form11.show();
+				__main_imagebutton27_buttonup = "";
+				return __main_imagebutton27_buttonup;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_imagebutton27_buttonup");
+				__main_imagebutton27_buttonup = "";
+				return __main_imagebutton27_buttonup;
+			}
+		}
+		string __main_i1_buttonup()
+		{
+			string var_t = "";
+			string __main_i1_buttonup = "";
+			try {
+				var_t = __main_get_part(__main_l1.Text, ("2"), ("~"));
+				__main_showcard(var_t);
+				__main_i1_buttonup = "";
+				return __main_i1_buttonup;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_i1_buttonup");
+				__main_i1_buttonup = "";
+				return __main_i1_buttonup;
+			}
+		}
+		string __main_ib1_buttonup()
+		{
+			string var__main_ib1_buttonup = "";
+			try {
+				__main_show_breed("1");
+				var__main_ib1_buttonup = "";
+				return var__main_ib1_buttonup;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_ib1_buttonup");
+				var__main_ib1_buttonup = "";
+				return var__main_ib1_buttonup;
+			}
+		}
+		string __main_menu8_click()
+		{
+			string var__main_menu8_click = "";
+			try {
+				__main_form4.close();
+				var__main_menu8_click = "";
+				return var__main_menu8_click;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_menu8_click");
+				var__main_menu8_click = "";
+				return var__main_menu8_click;
+			}
+		}
+		string __main_i5_buttonup()
+		{
+			string var_t = "";
+			string __main_i5_buttonup = "";
+			try {
+				var_t = __main_get_part(__main_l5.Text, ("2"), ("~"));
+				__main_showcard(var_t);
+				__main_i5_buttonup = "";
+				return __main_i5_buttonup;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_i5_buttonup");
+				__main_i5_buttonup = "";
+				return __main_i5_buttonup;
+			}
+		}
+		string __main_imagebutton11_buttonup()
+		{
+			string __main_imagebutton11_buttonup = "";
+			try {
+				__main_show_size("3");
+				__main_imagebutton11_buttonup = "";
+				return __main_imagebutton11_buttonup;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_imagebutton11_buttonup");
+				__main_imagebutton11_buttonup = "";
+				return __main_imagebutton11_buttonup;
+			}
+		}
+		string __main_menu32_click()
+		{
+			string var__main_menu32_click = "";
+			try {
+				__main_form5.close();
+				var__main_menu32_click = "";
+				return var__main_menu32_click;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_menu32_click");
+				var__main_menu32_click = "";
+				return var__main_menu32_click;
+			}
+		}
+		string __main_menu31_click()
+		{
+			string var__main_menu31_click = "";
+			try {
+				if (mainForm != null) {
+					mainForm.Close();
+				} else {
+					CloseProgram();
+				}
+				var__main_menu31_click = "";
+				return var__main_menu31_click;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_menu31_click");
+				var__main_menu31_click = "";
+				return var__main_menu31_click;
+			}
+		}
+		string __main_i2_buttonup()
+		{
+			string var_t = "";
+			string __main_i2_buttonup = "";
+			try {
+				var_t = __main_get_part(__main_l2.Text, ("2"), ("~"));
+				__main_showcard(var_t);
+				__main_i2_buttonup = "";
+				return __main_i2_buttonup;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_i2_buttonup");
+				__main_i2_buttonup = "";
+				return __main_i2_buttonup;
+			}
+		}
+		string __main_menu55_click()
+		{
+			string var__main_menu55_click = "";
+			try {
+				if (mainForm != null) {
+					mainForm.Close();
+				} else {
+					CloseProgram();
+				}
+				var__main_menu55_click = "";
+				return var__main_menu55_click;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_menu55_click");
+				var__main_menu55_click = "";
+				return var__main_menu55_click;
+			}
+		}
+		/// <summary>
+		/// A tap anywhere on form3 closes it. The coordinates are not used.
+		/// </summary>
+		string __main_form3_mouseup(string var__main_x, string var__main_y)
+		{
+			string __main_form3_mouseup = "";
+			try {
+				__main_form3.close();
+				__main_form3_mouseup = "";
+				return __main_form3_mouseup;
+			}
+            catch (Exception __dbasic_ex) {
+				ShowError(__dbasic_ex, "__main_form3_mouseup");
+				__main_form3_mouseup = "";
+				return __main_form3_mouseup;
+			}
+		}
+	}
+}
