@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Dbasic.EnhancedControls;
-using Dbasic.DotNetCeData;
 using FormLib;
-using mControlLib;
 namespace Dbasic {
 	public partial class b4p {
 	private string __main_app_start() {

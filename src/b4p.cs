@@ -218,6 +218,7 @@ namespace Dbasic
         {
             try
             {
+                cul = CultureInfo.InvariantCulture;
                 CEnhancedObject = new Dbasic.EnhancedControls.CEnhancedObject(this);
                 Other = new Dbasic.Other(this);
                 dateFormat = "MM/dd/yyyy";
