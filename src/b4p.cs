@@ -227,12 +227,12 @@ namespace Dbasic
                 b4pdir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
                 cPPC = "true";
                 // CodeBase comes back as a file URI on the desktop, and GetDirectoryName turns its
-                // prefix into "file:\", which is exactly the 6 characters removed here. Only in
-                // that case, and only off Windows CE, is cPPC set to "false"; otherwise it stays
-                // "true".
-                if (b4pdir.StartsWith(@"file:\"))
+                // prefix into "file:\" on Windows and into "file:" before the root "/" under Mono;
+                // "file:" and a backslash after it are removed here. Only in that case, and only
+                // off Windows CE, is cPPC set to "false"; otherwise it stays "true".
+                if (b4pdir.StartsWith("file:"))
                 {
-                    b4pdir = b4pdir.Remove(0, 6);
+                    b4pdir = b4pdir.Remove(0, 5).TrimStart('\\');
                     if (Environment.OSVersion.Platform != PlatformID.WinCE) cPPC = "false";
                 }
 
