@@ -95,6 +95,16 @@ namespace Dbasic.EnhancedControls
         public string name;
 
         public CEnhancedLabel(b4p b) { }
+
+        /// <summary>
+        /// Draws the text even where a line is taller than the label, as the device does; the
+        /// "\n\r" that the program writes between lines breaks the line once.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            TextFormatFlags center = TextAlign == ContentAlignment.TopCenter ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left;
+            TextRenderer.DrawText(e.Graphics, Text.Replace("\n\r", "\n"), Font, ClientRectangle, ForeColor, center | TextFormatFlags.WordBreak);
+        }
     }
 
     public class CEnhancedRadioBtn : RadioButton
