@@ -137,7 +137,6 @@ namespace Dbasic.EnhancedControls
 
         public bool multiline
         {
-            get { return Multiline; }
             set { Multiline = value; ScrollBars = value ? ScrollBars.Vertical : ScrollBars.None; }
         }
 
@@ -172,7 +171,6 @@ namespace Dbasic.EnhancedControls
         /// <summary>"cNormalImage", "cStretchImage" or "cCenterImage".</summary>
         public string MyImageMode
         {
-            get { return SizeMode.ToString(); }
             set { SizeMode = value == "cStretchImage" ? PictureBoxSizeMode.StretchImage : value == "cCenterImage" ? PictureBoxSizeMode.CenterImage : PictureBoxSizeMode.Normal; }
         }
 
@@ -285,7 +283,6 @@ namespace Dbasic.EnhancedControls
 
         public Color propColor
         {
-            get { return BackgroundColor; }
             set { BackgroundColor = DefaultCellStyle.BackColor = value; }
         }
 
