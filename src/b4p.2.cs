@@ -675,7 +675,9 @@ namespace Dbasic
 					// A null from ReadLine is turned into the "@eof@" sentinel. A file line whose
 					// text is exactly "@eof@" therefore also ends the read.
 					var_line = (var__main_n2 == null ? "@eof@" : var__main_n2);
-					var_card = var_card + var_line + '\r'.ToString(cul) + '\n'.ToString(cul);
+					if (!LCompareEqual(var_line, ("@eof@"))) {
+						var_card = var_card + var_line + '\r'.ToString(cul) + '\n'.ToString(cul);
+					}
 					while (!LCompareEqual(var_line, ("@eof@"))) {
 						var_m = ((CStreamReader)htStreams["_main_c1"]).ReadLine();
 						var_line = (var_m == null ? "@eof@" : var_m);

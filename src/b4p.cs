@@ -425,7 +425,7 @@ namespace Dbasic
                     // Each line is split on ";". Fields 2 and 4 go in twice, once through
                     // __main_add_cat and __main_add_size and once as read, and field 3 goes last.
                     // The order here must match the table's column order.
-                    __main_table1.AddRow(new object[] {__main_get_part(var__main_txt, "1", ";"), __main_add_cat(__main_get_part(var__main_txt, "2", ";")), __main_add_size(__main_get_part(var__main_txt, "4", ";")), __main_get_part(var__main_txt, "2", ";"), __main_get_part(var__main_txt, "4", ";"), __main_get_part(var__main_txt, "3", ";")});
+                    if (!LCompareEqual(var__main_txt, "@eof@")) __main_table1.AddRow(new object[] {__main_get_part(var__main_txt, "1", ";"), __main_add_cat(__main_get_part(var__main_txt, "2", ";")), __main_add_size(__main_get_part(var__main_txt, "4", ";")), __main_get_part(var__main_txt, "2", ";"), __main_get_part(var__main_txt, "4", ";"), __main_get_part(var__main_txt, "3", ";")});
                     while (!LCompareEqual(var__main_txt, "@eof@"))
                     {
                         var__main_vals = (String)((StreamReader)htStreams["_main_c1"]).ReadLine();
@@ -873,7 +873,10 @@ namespace Dbasic
                     var__main_txt = var__main_t == null ? "@eof@" : var__main_t;
                     // Every line, including the last one, is followed by CR LF, so the box keeps
                     // the file's line breaks and ends with one extra break.
-                    var__main_tmp = ((var__main_tmp + var__main_txt) + ('\r'.ToString(cul) + '\n'.ToString(cul))) + "";
+                    if (!LCompareEqual(var__main_txt, @"@eof@"))
+                    {
+                        var__main_tmp = ((var__main_tmp + var__main_txt) + ('\r'.ToString(cul) + '\n'.ToString(cul))) + "";
+                    }
                     while (!LCompareEqual(var__main_txt, @"@eof@"))
                     {
                         var__main_t = (String)((StreamReader)htStreams["_main_c1"]).ReadLine();
