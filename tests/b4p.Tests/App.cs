@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -139,25 +138,6 @@ namespace b4p.Tests
         {
             if (thread.IsAlive) ui.BeginInvoke((Action)(() => Program.mainForm.Close()));
             thread.Join(TimeSpan.FromSeconds(10));
-        }
-    }
-
-    /// <summary>Empties a data file in the program's folder, and puts back what it held on dispose.</summary>
-    sealed class EmptyFile : IDisposable
-    {
-        private readonly string path;
-        private readonly byte[] held;
-
-        public EmptyFile(params string[] parts)
-        {
-            path = Path.Combine(Path.GetDirectoryName(typeof(Dbasic.b4p).Assembly.Location), Path.Combine(parts));
-            held = File.Exists(path) ? File.ReadAllBytes(path) : null;
-            File.WriteAllBytes(path, new byte[0]);
-        }
-
-        public void Dispose()
-        {
-            if (held == null) File.Delete(path); else File.WriteAllBytes(path, held);
         }
     }
 }

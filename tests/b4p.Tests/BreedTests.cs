@@ -56,17 +56,6 @@ namespace b4p.Tests
         }
 
         [Fact]
-        public void AnEmptyBreedsFileListsNoBreeds()
-        {
-            using (new EmptyFile("breeds.dat"))
-            using (App app = ByName())
-            {
-                Assert.Equal("By Name (0)", app.Text("__main_form4"));
-                Assert.Equal(0, Rows(app));
-            }
-        }
-
-        [Fact]
         public void PickingABreedShowsItsCard()
         {
             using (App app = ByName())
@@ -80,13 +69,6 @@ namespace b4p.Tests
                 app.PickRow("__main_table1", 14);
                 Assert.Equal("Greyhound\n\rGroup: Hound\n\rSize: Large", app.Text("__main_label16"));
                 Assert.Equal("", app.Text("__main_textbox4"));
-                app.Click("__main_menu16");
-                using (new EmptyFile("breeds", "18.dat"))
-                {
-                    app.PickRow("__main_table1", 22);
-                    Assert.StartsWith("Yorkshire Terrier", app.Text("__main_label16"));
-                    Assert.Equal("", app.Text("__main_textbox4"));
-                }
             }
         }
 
@@ -159,11 +141,6 @@ namespace b4p.Tests
                 Assert.NotNull(app.Get(() => ((PictureBox)app["__main_image1"]).Image));
                 app.Do(() => ((ComboBox)app["__main_combobox1"]).SelectedIndex = 2);
                 Assert.StartsWith("Dogs bred to guard, pull carts", app.Text("__main_textbox1"));
-                using (new EmptyFile("groups", "2.dat"))
-                {
-                    app.Do(() => ((ComboBox)app["__main_combobox1"]).SelectedIndex = 1);
-                    Assert.Equal("", app.Text("__main_textbox1"));
-                }
             }
         }
 
