@@ -20,7 +20,6 @@ namespace Dbasic
 		{
 			string var_sid = "";
             string var_start = "";
-            string var__main_fill_page = "";
             try {
 				// An empty n is read as 0, which gives a start of -6. Callers pass a page number
 				// of 1 or more.
@@ -106,87 +105,70 @@ namespace Dbasic
 					__main_i6.Visible = bool.Parse(("false").ToLower(cul));
 					__main_l6.Text = "";
 				}
-				var__main_fill_page = "";
-				return var__main_fill_page;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				// Every handler here reports through ShowError and returns an empty string, so a
 				// failure partway through can leave some slots updated and others not.
 				ShowError(__dbasic_ex, "__main_fill_page");
-				var__main_fill_page = "";
-				return var__main_fill_page;
+				return "";
 			}
 		}
 		string __main_imagebutton21_buttonup()
 		{
-			string var__main_imagebutton21_buttonup = "";
 			try {
 				// Removes any search filter and shows the full count in the By Name title. Unlike
 				// __main_imagebutton1_buttonup, it does not reset the sort or show the form.
 				__main_table1.dataTable.DefaultView.RowFilter = "";
 				__main_form4.Text = "By Name (" + __main_table1.dataTable.DefaultView.Count.ToString(cul) + ")";
-				var__main_imagebutton21_buttonup = "";
-				return var__main_imagebutton21_buttonup;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_imagebutton21_buttonup");
-				var__main_imagebutton21_buttonup = "";
-				return var__main_imagebutton21_buttonup;
+				return "";
 			}
 		}
 		string __main_menu52_click()
 		{
-			string var__main_menu52_click = "";
 			try {
 				__main_form8.close();
-				var__main_menu52_click = "";
-				return var__main_menu52_click;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_menu52_click");
-				var__main_menu52_click = "";
-				return var__main_menu52_click;
+				return "";
 			}
 		}
 		string __main_menu28_click()
 		{
-			string var__main_menu28_click = "";
 			try {
 				__main_form7.show();
-				var__main_menu28_click = "";
-				return var__main_menu28_click;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_menu28_click");
-				var__main_menu28_click = "";
-				return var__main_menu28_click;
+				return "";
 			}
 		}
 		string __main_ib6_buttonup()
 		{
-			string var__main_ib6_buttonup = "";
 			try {
 				__main_show_breed("6");
-				var__main_ib6_buttonup = "";
-				return var__main_ib6_buttonup;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_ib6_buttonup");
-				var__main_ib6_buttonup = "";
-				return var__main_ib6_buttonup;
+				return "";
 			}
 		}
 		string __main_imagebutton14_buttonup()
 		{
-			string var__main_imagebutton14_buttonup = "";
 			try {
-				var__main_imagebutton14_buttonup = "";
-				return var__main_imagebutton14_buttonup;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_imagebutton14_buttonup");
-				var__main_imagebutton14_buttonup = "";
-				return var__main_imagebutton14_buttonup;
+				return "";
 			}
 		}
 		/// <summary>
@@ -196,7 +178,6 @@ namespace Dbasic
 		string __main_imagebutton25_buttonup()
 		{
 			string var_k = "";
-			string __main_imagebutton25_buttonup = "";
 			try {
 				if (__main_radiobtn1.Checked.ToString(cul).ToLower(cul).ToLower(cul) == ("true"))
                 {
@@ -230,13 +211,11 @@ namespace Dbasic
 					}
 					__main_form4.show();
 				}
-				__main_imagebutton25_buttonup = "";
-				return __main_imagebutton25_buttonup;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_imagebutton25_buttonup");
-				__main_imagebutton25_buttonup = "";
-				return __main_imagebutton25_buttonup;
+				return "";
 			}
 		}
 		/// <summary>
@@ -268,22 +247,18 @@ namespace Dbasic
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_add_cat");
-				var__main_add_cat = "";
-				return var__main_add_cat;
+				return "";
 			}
 		}
 		string __main_menu57_click()
 		{
-			string var__main_menu57_click = "";
 			try {
 				__main_form4.close();
-				var__main_menu57_click = "";
-				return var__main_menu57_click;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_menu57_click");
-				var__main_menu57_click = "";
-				return var__main_menu57_click;
+				return "";
 			}
 		}
 		/// <summary>
@@ -296,7 +271,6 @@ namespace Dbasic
 			string var_m = "";
 			string var_m2 = "";
 			string var_m3 = "";
-			string __main_imagebutton8_buttonup = "";
 			String NextSelectCaseVariable;
 			try {
 				var_m2 = "0";
@@ -348,13 +322,11 @@ namespace Dbasic
 					}
 				}
 				__main_label22.Text = var_m3;
-				__main_imagebutton8_buttonup = "";
-				return __main_imagebutton8_buttonup;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_imagebutton8_buttonup");
-				__main_imagebutton8_buttonup = "";
-				return __main_imagebutton8_buttonup;
+				return "";
 			}
 		}
 		/// <summary>
@@ -363,7 +335,6 @@ namespace Dbasic
 		/// </summary>
 		string __main_show_size(string var__main_n)
 		{
-			string __main_show_size = "";
 			String NextSelectCaseVariable;
 			try {
 				__main_table1.dataTable.DefaultView.RowFilter = "csize='" + var__main_n + "'";
@@ -388,89 +359,72 @@ namespace Dbasic
 				// reads all of them.
 				__main_fill_page(var__main_curpage);
 				__main_form5.show();
-				__main_show_size = "";
-				return __main_show_size;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_show_size");
-				__main_show_size = "";
-				return __main_show_size;
+				return "";
 			}
 		}
 		string __main_menu46_click()
 		{
-			string var__main_menu46_click = "";
 			try {
 				__main_form7.close();
-				var__main_menu46_click = "";
-				return var__main_menu46_click;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_menu46_click");
-				var__main_menu46_click = "";
-				return var__main_menu46_click;
+				return "";
 			}
 		}
 		string __main_imagebutton2_buttonup()
 		{
-			string var__main_imagebutton2_buttonup = "";
 			try {
 				// The sort is set before the form opens. It stays on the shared DefaultView for
 				// every later listing and card lookup.
 				__main_table1.dataTable.DefaultView.Sort = "Breed ASC";
 				__main_form2.show();
-				var__main_imagebutton2_buttonup = "";
-				return var__main_imagebutton2_buttonup;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_imagebutton2_buttonup");
-				var__main_imagebutton2_buttonup = "";
-				return var__main_imagebutton2_buttonup;
+				return "";
 			}
 		}
 		string __main_menu21_click()
 		{
-			string var__main_menu21_click = "";
 			try {
 				// Leaving the search form this way clears the filter, so a previous search does
 				// not stay applied.
 				__main_table1.dataTable.DefaultView.RowFilter = "";
 				__main_form11.close();
-				var__main_menu21_click = "";
-				return var__main_menu21_click;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_menu21_click");
-				var__main_menu21_click = "";
-				return var__main_menu21_click;
+				return "";
 			}
 		}
 		string __main_menu11_click()
 		{
-			string var__main_menu11_click = "";
 			try {
 				__main_form7.show();
-				var__main_menu11_click = "";
-				return var__main_menu11_click;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_menu11_click");
-				var__main_menu11_click = "";
-				return var__main_menu11_click;
+				return "";
 			}
 		}
 		string __main_menu14_click()
 		{
-			string var__main_menu14_click = "";
 			try {
 				__main_form9.close();
-				var__main_menu14_click = "";
-				return var__main_menu14_click;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_menu14_click");
-				var__main_menu14_click = "";
-				return var__main_menu14_click;
+				return "";
 			}
 		}
 		/// <summary>
@@ -478,106 +432,85 @@ namespace Dbasic
 		/// </summary>
 		string __main_menu1_click()
 		{
-			string var__main_menu1_click = "";
 			try {
 				if (mainForm != null) {
 					mainForm.Close();
 				} else {
 					CloseProgram();
 				}
-				var__main_menu1_click = "";
-				return var__main_menu1_click;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_menu1_click");
-				var__main_menu1_click = "";
-				return var__main_menu1_click;
+				return "";
 			}
 		}
 		string __main_imagebutton4_buttonup()
 		{
-			string __main_imagebutton4_buttonup = "";
 			try {
 				__main_form9.show();
-				__main_imagebutton4_buttonup = "";
-				return __main_imagebutton4_buttonup;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_imagebutton4_buttonup");
-				__main_imagebutton4_buttonup = "";
-				return __main_imagebutton4_buttonup;
+				return "";
 			}
 		}
 		string __main_menu34_click()
 		{
-			string var__main_menu34_click = "";
 			try {
 				__main_form7.show();
-				var__main_menu34_click = "";
-				return var__main_menu34_click;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_menu34_click");
-				var__main_menu34_click = "";
-				return var__main_menu34_click;
+				return "";
 			}
 		}
 		string __main_menu3_click()
 		{
-			string var__main_menu3_click = "";
 			try {
 				__main_form2.close();
-				var__main_menu3_click = "";
-				return var__main_menu3_click;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_menu3_click");
-				var__main_menu3_click = "";
-				return var__main_menu3_click;
+				return "";
 			}
 		}
 		string __main_menu17_click()
 		{
-			string var__main_menu17_click = "";
 			try {
 				__main_form7.show();
-				var__main_menu17_click = "";
-				return var__main_menu17_click;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_menu17_click");
-				var__main_menu17_click = "";
-				return var__main_menu17_click;
+				return "";
 			}
 		}
 		string __main_i3_buttonup()
 		{
 			string var_t = "";
-			string __main_i3_buttonup = "";
 			try {
 				var_t = __main_get_part(__main_l3.Text, ("2"), ("~"));
 				__main_showcard(var_t);
-				__main_i3_buttonup = "";
-				return __main_i3_buttonup;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_i3_buttonup");
-				__main_i3_buttonup = "";
-				return __main_i3_buttonup;
+				return "";
 			}
 		}
 		string __main_image3_click()
 		{
-			string var__main_image3_click = "";
 			try {
 				__main_form3.close();
-				var__main_image3_click = "";
-				return var__main_image3_click;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_image3_click");
-				var__main_image3_click = "";
-				return var__main_image3_click;
+				return "";
 			}
 		}
 		/// <summary>
@@ -586,48 +519,39 @@ namespace Dbasic
 		/// </summary>
 		string __main_imagebutton1_buttonup()
 		{
-			string var__main_imagebutton1_buttonup = "";
 			try {
 				__main_table1.dataTable.DefaultView.RowFilter = "";
 				__main_table1.dataTable.DefaultView.Sort = "Breed ASC";
 				__main_form4.Text = "By Name (" + __main_table1.dataTable.DefaultView.Count.ToString(cul) + ")";
 				__main_form4.show();
-				var__main_imagebutton1_buttonup = "";
-				return var__main_imagebutton1_buttonup;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_imagebutton1_buttonup");
-				var__main_imagebutton1_buttonup = "";
-				return var__main_imagebutton1_buttonup;
+				return "";
 			}
 		}
 		string __main_imagebutton3_buttonup()
 		{
-			string var__main_imagebutton3_buttonup = "";
 			try {
 				__main_table1.dataTable.DefaultView.Sort = "Breed ASC";
 				__main_form8.show();
-				var__main_imagebutton3_buttonup = "";
-				return var__main_imagebutton3_buttonup;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_imagebutton3_buttonup");
-				var__main_imagebutton3_buttonup = "";
-				return var__main_imagebutton3_buttonup;
+				return "";
 			}
 		}
 		string __main_menu26_click()
 		{
-			string var__main_menu26_click = "";
 			try {
 				__main_form3.close();
-				var__main_menu26_click = "";
-				return var__main_menu26_click;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_menu26_click");
-				var__main_menu26_click = "";
-				return var__main_menu26_click;
+				return "";
 			}
 		}
 		/// <summary>
@@ -637,7 +561,6 @@ namespace Dbasic
 		/// </summary>
 		string __main_showcard(string var__main_n)
 		{
-			string var__main_showcard = "";
 			string var_m = "";
 			string var_card = "";
 			string var_name_0 = "";
@@ -695,13 +618,11 @@ namespace Dbasic
 					__main_textbox4.Text = var_card;
 				}
 				__main_form10.show();
-				var__main_showcard = "";
-				return var__main_showcard;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_showcard");
-				var__main_showcard = "";
-				return var__main_showcard;
+				return "";
 			}
 		}
 		/// <summary>
@@ -710,200 +631,161 @@ namespace Dbasic
 		/// </summary>
 		string __main_combobox1_selectionchanged(string var__main_index, string var__main_value)
 		{
-			string __main_combobox1_selectionchanged = "";
 			try {
 				__main_group_info(( ((var__main_index=="")?0:double.Parse(var__main_index, cul)) + 1).ToString(cul));
-				__main_combobox1_selectionchanged = "";
-				return __main_combobox1_selectionchanged;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_combobox1_selectionchanged");
-				__main_combobox1_selectionchanged = "";
-				return __main_combobox1_selectionchanged;
+				return "";
 			}
 		}
 		string __main_menu23_click()
 		{
-			string var__main_menu23_click = "";
 			try {
 				__main_form7.show();
-				var__main_menu23_click = "";
-				return var__main_menu23_click;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_menu23_click");
-				var__main_menu23_click = "";
-				return var__main_menu23_click;
+				return "";
 			}
 		}
 		string __main_i6_buttonup()
 		{
 			string var_t = "";
-			string __main_i6_buttonup = "";
 			try {
 				var_t = __main_get_part(__main_l6.Text, ("2"), ("~"));
 				__main_showcard(var_t);
-				__main_i6_buttonup = "";
-				return __main_i6_buttonup;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_i6_buttonup");
-				__main_i6_buttonup = "";
-				return __main_i6_buttonup;
+				return "";
 			}
 		}
 		string __main_imagebutton27_buttonup()
 		{
-			string __main_imagebutton27_buttonup = "";
 			try {
 				__main_form11.show();
-				__main_imagebutton27_buttonup = "";
-				return __main_imagebutton27_buttonup;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_imagebutton27_buttonup");
-				__main_imagebutton27_buttonup = "";
-				return __main_imagebutton27_buttonup;
+				return "";
 			}
 		}
 		string __main_i1_buttonup()
 		{
 			string var_t = "";
-			string __main_i1_buttonup = "";
 			try {
 				var_t = __main_get_part(__main_l1.Text, ("2"), ("~"));
 				__main_showcard(var_t);
-				__main_i1_buttonup = "";
-				return __main_i1_buttonup;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_i1_buttonup");
-				__main_i1_buttonup = "";
-				return __main_i1_buttonup;
+				return "";
 			}
 		}
 		string __main_ib1_buttonup()
 		{
-			string var__main_ib1_buttonup = "";
 			try {
 				__main_show_breed("1");
-				var__main_ib1_buttonup = "";
-				return var__main_ib1_buttonup;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_ib1_buttonup");
-				var__main_ib1_buttonup = "";
-				return var__main_ib1_buttonup;
+				return "";
 			}
 		}
 		string __main_menu8_click()
 		{
-			string var__main_menu8_click = "";
 			try {
 				__main_form4.close();
-				var__main_menu8_click = "";
-				return var__main_menu8_click;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_menu8_click");
-				var__main_menu8_click = "";
-				return var__main_menu8_click;
+				return "";
 			}
 		}
 		string __main_i5_buttonup()
 		{
 			string var_t = "";
-			string __main_i5_buttonup = "";
 			try {
 				var_t = __main_get_part(__main_l5.Text, ("2"), ("~"));
 				__main_showcard(var_t);
-				__main_i5_buttonup = "";
-				return __main_i5_buttonup;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_i5_buttonup");
-				__main_i5_buttonup = "";
-				return __main_i5_buttonup;
+				return "";
 			}
 		}
 		string __main_imagebutton11_buttonup()
 		{
-			string __main_imagebutton11_buttonup = "";
 			try {
 				__main_show_size("3");
-				__main_imagebutton11_buttonup = "";
-				return __main_imagebutton11_buttonup;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_imagebutton11_buttonup");
-				__main_imagebutton11_buttonup = "";
-				return __main_imagebutton11_buttonup;
+				return "";
 			}
 		}
 		string __main_menu32_click()
 		{
-			string var__main_menu32_click = "";
 			try {
 				__main_form5.close();
-				var__main_menu32_click = "";
-				return var__main_menu32_click;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_menu32_click");
-				var__main_menu32_click = "";
-				return var__main_menu32_click;
+				return "";
 			}
 		}
 		string __main_menu31_click()
 		{
-			string var__main_menu31_click = "";
 			try {
 				if (mainForm != null) {
 					mainForm.Close();
 				} else {
 					CloseProgram();
 				}
-				var__main_menu31_click = "";
-				return var__main_menu31_click;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_menu31_click");
-				var__main_menu31_click = "";
-				return var__main_menu31_click;
+				return "";
 			}
 		}
 		string __main_i2_buttonup()
 		{
 			string var_t = "";
-			string __main_i2_buttonup = "";
 			try {
 				var_t = __main_get_part(__main_l2.Text, ("2"), ("~"));
 				__main_showcard(var_t);
-				__main_i2_buttonup = "";
-				return __main_i2_buttonup;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_i2_buttonup");
-				__main_i2_buttonup = "";
-				return __main_i2_buttonup;
+				return "";
 			}
 		}
 		string __main_menu55_click()
 		{
-			string var__main_menu55_click = "";
 			try {
 				if (mainForm != null) {
 					mainForm.Close();
 				} else {
 					CloseProgram();
 				}
-				var__main_menu55_click = "";
-				return var__main_menu55_click;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_menu55_click");
-				var__main_menu55_click = "";
-				return var__main_menu55_click;
+				return "";
 			}
 		}
 		/// <summary>
@@ -911,16 +793,13 @@ namespace Dbasic
 		/// </summary>
 		string __main_form3_mouseup(string var__main_x, string var__main_y)
 		{
-			string __main_form3_mouseup = "";
 			try {
 				__main_form3.close();
-				__main_form3_mouseup = "";
-				return __main_form3_mouseup;
+				return "";
 			}
             catch (Exception __dbasic_ex) {
 				ShowError(__dbasic_ex, "__main_form3_mouseup");
-				__main_form3_mouseup = "";
-				return __main_form3_mouseup;
+				return "";
 			}
 		}
 	}
