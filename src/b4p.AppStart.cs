@@ -61,7 +61,7 @@ namespace Dbasic {
 			__main_combobox2.SelectedIndex = 0;
 			__main_combobox3.SelectedIndex = 0;
 			// The input panel starts disabled and is only turned on when textbox5 gets focus.
-			inputPanel.Enabled = bool.Parse("false".ToLower(cul));
+			inputPanel.Enabled = false;
 
 			return "";
 		} catch (Exception exc) {
@@ -131,7 +131,7 @@ namespace Dbasic {
 
 	private string __main_textbox5_gotfocus() {
 		try {
-			inputPanel.Enabled = bool.Parse("true".ToLower(cul));
+			inputPanel.Enabled = true;
 
 			return "";
 		} catch (Exception exc) {
@@ -216,7 +216,7 @@ namespace Dbasic {
 	private string __main_textbox4_keypress(string  var__main_key) {
 		try {
 			// Every key is marked as handled, so typing never changes textbox4.
-			__main_textbox4.handled = bool.Parse("true".ToLower(cul));
+			__main_textbox4.handled = true;
 
 			return "";
 		} catch (Exception exc) {

@@ -42,12 +42,12 @@ namespace Dbasic
 					// picture.
 					__main_img0.MyBitmap = Other.GetBitmapFromString("breeds\\" + var_sid + ".jpg");
 					__main_i1.MyBitmap = Other.GetBitmapFromString(new Bitmap(__main_img0.MyBitmap));
-					__main_i1.Visible = bool.Parse(("true").ToLower(cul));
+					__main_i1.Visible = true;
 				}
                 else {
 					// Clearing the label as well as hiding the image keeps an old "~" index from a
 					// previous page out of the hidden slot.
-					__main_i1.Visible = bool.Parse(("false").ToLower(cul));
+					__main_i1.Visible = false;
 					__main_l1.Text = "";
 				}
 				if (((var_start=="")?0:double.Parse(var_start, cul)) + 1 < ((var__main_recs=="")?0:double.Parse(var__main_recs, cul)))
@@ -56,9 +56,9 @@ namespace Dbasic
 					__main_l2.Text = (string)(__main_table1.GetCell("Breed", (int) ((var_start== "") ? 0 : double.Parse(var_start, cul)) + 1, true)) + '\n'.ToString(cul) + '\r'.ToString(cul) + '\n'.ToString(cul) + '\r'.ToString(cul) + "~" + (((var_start== "") ? 0 : double.Parse(var_start, cul)) + 1).ToString(cul);
 					__main_img0.MyBitmap = Other.GetBitmapFromString("breeds\\" + var_sid + ".jpg");
 					__main_i2.MyBitmap = Other.GetBitmapFromString(new Bitmap(__main_img0.MyBitmap));
-					__main_i2.Visible = bool.Parse(("true").ToLower(cul));
+					__main_i2.Visible = true;
 				} else {
-					__main_i2.Visible = bool.Parse(("false").ToLower(cul));
+					__main_i2.Visible = false;
 					__main_l2.Text = "";
 				}
 				if (((var_start=="")?0:double.Parse(var_start, cul)) + 2 < ((var__main_recs=="")?0:double.Parse(var__main_recs, cul)))
@@ -67,9 +67,9 @@ namespace Dbasic
 					__main_l3.Text = (string)(__main_table1.GetCell("Breed", (int) ((var_start== "") ? 0 : double.Parse(var_start, cul)) + 2, true)) + '\n'.ToString(cul) + '\r'.ToString(cul) + '\n'.ToString(cul) + '\r'.ToString(cul) + "~" + (((var_start== "") ? 0 : double.Parse(var_start, cul)) + 2).ToString(cul);
 					__main_img0.MyBitmap = Other.GetBitmapFromString("breeds\\" + var_sid + ".jpg");
 					__main_i3.MyBitmap = Other.GetBitmapFromString(new Bitmap(__main_img0.MyBitmap));
-					__main_i3.Visible = bool.Parse(("true").ToLower(cul));
+					__main_i3.Visible = true;
 				} else {
-					__main_i3.Visible = bool.Parse(("false").ToLower(cul));
+					__main_i3.Visible = false;
 					__main_l3.Text = "";
 				}
 				if (((var_start=="")?0:double.Parse(var_start, cul)) + 3 < ((var__main_recs=="")?0:double.Parse(var__main_recs, cul)))
@@ -78,9 +78,9 @@ namespace Dbasic
 					__main_l4.Text = (string)(__main_table1.GetCell("Breed", (int) ((var_start== "") ? 0 : double.Parse(var_start, cul)) + 3, true)) + '\n'.ToString(cul) + '\r'.ToString(cul) + '\n'.ToString(cul) + '\r'.ToString(cul) + "~" + (((var_start== "") ? 0 : double.Parse(var_start, cul)) + 3).ToString(cul);
 					__main_img0.MyBitmap = Other.GetBitmapFromString("breeds\\" + var_sid + ".jpg");
 					__main_i4.MyBitmap = Other.GetBitmapFromString(new Bitmap(__main_img0.MyBitmap));
-					__main_i4.Visible = bool.Parse(("true").ToLower(cul));
+					__main_i4.Visible = true;
 				} else {
-					__main_i4.Visible = bool.Parse(("false").ToLower(cul));
+					__main_i4.Visible = false;
 					__main_l4.Text = "";
 				}
 				if (((var_start=="")?0:double.Parse(var_start, cul)) + 4 < ((var__main_recs=="")?0:double.Parse(var__main_recs, cul)))
@@ -89,9 +89,9 @@ namespace Dbasic
 					__main_l5.Text = (string)(__main_table1.GetCell("Breed", (int) ((var_start== "") ? 0 : double.Parse(var_start, cul)) + 4, true)) + '\n'.ToString(cul) + '\r'.ToString(cul) + '\n'.ToString(cul) + '\r'.ToString(cul) + "~" + (((var_start== "") ? 0 : double.Parse(var_start, cul)) + 4).ToString(cul);
 					__main_img0.MyBitmap = Other.GetBitmapFromString("breeds\\" + var_sid + ".jpg");
 					__main_i5.MyBitmap = Other.GetBitmapFromString(new Bitmap(__main_img0.MyBitmap));
-					__main_i5.Visible = bool.Parse(("true").ToLower(cul));
+					__main_i5.Visible = true;
 				} else {
-					__main_i5.Visible = bool.Parse(("false").ToLower(cul));
+					__main_i5.Visible = false;
 					__main_l5.Text = "";
 				}
 				if (((var_start=="")?0:double.Parse(var_start, cul)) + 5 < ((var__main_recs=="")?0:double.Parse(var__main_recs, cul)))
@@ -100,9 +100,9 @@ namespace Dbasic
 					__main_l6.Text = (string)(__main_table1.GetCell("Breed", (int) ((var_start== "") ? 0 : double.Parse(var_start, cul)) + 5, true)) + '\n'.ToString(cul) + '\r'.ToString(cul) + '\n'.ToString(cul) + '\r'.ToString(cul) + "~" + (((var_start== "") ? 0 : double.Parse(var_start, cul)) + 5).ToString(cul);
 					__main_img0.MyBitmap = Other.GetBitmapFromString("breeds\\" + var_sid + ".jpg");
 					__main_i6.MyBitmap = Other.GetBitmapFromString(new Bitmap(__main_img0.MyBitmap));
-					__main_i6.Visible = bool.Parse(("true").ToLower(cul));
+					__main_i6.Visible = true;
 				} else {
-					__main_i6.Visible = bool.Parse(("false").ToLower(cul));
+					__main_i6.Visible = false;
 					__main_l6.Text = "";
 				}
 				return "";
@@ -179,7 +179,7 @@ namespace Dbasic
 		{
 			string var_k = "";
 			try {
-				if (__main_radiobtn1.Checked.ToString(cul).ToLower(cul).ToLower(cul) == ("true"))
+				if (__main_radiobtn1.Checked)
                 {
 					// Single quotes are doubled so a typed apostrophe stays inside the filter
 					// literal: ab'c becomes 'ab''c*'.
@@ -202,7 +202,7 @@ namespace Dbasic
 					}
 				} else {
 					__main_form11.close();
-					if (__main_radiobtn1.Checked.ToString(cul).ToLower(cul).ToLower(cul) == ("true")) {
+					if (__main_radiobtn1.Checked) {
 						// The title marks the match type: 'text..' for starts-with and '..text..'
 						// for contains, followed by the match count.
 						__main_form4.Text = "Filter: '" + __main_textbox5.Text + "..' (" + __main_table1.dataTable.DefaultView.Count.ToString(cul) + ")";
@@ -589,7 +589,7 @@ namespace Dbasic
 				// card opened before it.
 				__main_textbox4.Text = "";
 				var_card = "";
-				if (File.Exists(Path.Combine(b4pdir, "breeds\\" + var_sid + ".dat")).ToString(cul).ToLower(cul) == ("true")) {
+				if (File.Exists(Path.Combine(b4pdir, "breeds\\" + var_sid + ".dat"))) {
 					// The reader is registered under the fixed key "_main_c1". The Add on the
 					// table of streams throws if that key is still present, so the close and
 					// remove below must run before the next card opens.

@@ -408,9 +408,7 @@ namespace Dbasic
 
             try
             {
-                // Comparing the lowered text of the boolean with "true" is the same as testing
-                // File.Exists directly.
-                if (File.Exists(Path.Combine(b4pdir, "breeds.dat")).ToString(cul).ToLower(cul) == "true")
+                if (File.Exists(Path.Combine(b4pdir, "breeds.dat")))
                 {
                     // The reader is registered under "_main_c1" so that CloseProgram can close it
                     // if the program ends mid-read. __main_group_info uses the same key, and
@@ -866,7 +864,7 @@ namespace Dbasic
                 // The picture path is relative, while the text file below is looked up under
                 // b4pdir.
                 __main_image1.MyBitmap = (Bitmap)Other.GetBitmapFromString(("groups" + ("\\" + (var__main_n + (".jpg" + "")))) + "");
-                if (File.Exists(Path.Combine(b4pdir, "groups" + ("\\" + (var__main_n + (".dat" + "")))) + "").ToString(cul).ToLower(cul) == "true")
+                if (File.Exists(Path.Combine(b4pdir, "groups" + ("\\" + (var__main_n + (".dat" + "")))) + ""))
                 {
                     htStreams.Add("_main_c1", new CStreamReader(Path.Combine(b4pdir, "groups" + ("\\" + (var__main_n + (".dat" + "")))) + "", System.Text.Encoding.UTF8));
                     var__main_t = (String)((StreamReader)htStreams["_main_c1"]).ReadLine();
