@@ -415,7 +415,7 @@ namespace Dbasic
                     // Hashtable.Add throws on a duplicate, so the key has to be removed before the
                     // next file is opened.
                     htStreams.Add("_main_c1", new CStreamReader(Path.Combine(b4pdir, "breeds.dat"), System.Text.Encoding.UTF8));
-                    var__main_vals = (String)((StreamReader)htStreams["_main_c1"]).ReadLine();
+                    var__main_vals = ((StreamReader)htStreams["_main_c1"]).ReadLine();
                     // ReadLine returns null at end of file, and that is mapped to the "@eof@"
                     // marker that the loop tests for. A data line that reads "@eof@" would
                     // therefore also end the loop.
@@ -426,7 +426,7 @@ namespace Dbasic
                     if (!LCompareEqual(var__main_txt, "@eof@")) __main_table1.AddRow(new object[] {__main_get_part(var__main_txt, "1", ";"), __main_add_cat(__main_get_part(var__main_txt, "2", ";")), __main_add_size(__main_get_part(var__main_txt, "4", ";")), __main_get_part(var__main_txt, "2", ";"), __main_get_part(var__main_txt, "4", ";"), __main_get_part(var__main_txt, "3", ";")});
                     while (!LCompareEqual(var__main_txt, "@eof@"))
                     {
-                        var__main_vals = (String)((StreamReader)htStreams["_main_c1"]).ReadLine();
+                        var__main_vals = ((StreamReader)htStreams["_main_c1"]).ReadLine();
                         var__main_txt2 = var__main_vals == null ? "@eof@" : var__main_vals;
                         var__main_txt = var__main_txt2;
                         if (!LCompareEqual(var__main_txt, "@eof@")) __main_table1.AddRow(new object[] {__main_get_part(var__main_txt, "1", ";"), __main_add_cat(__main_get_part(var__main_txt, "2", ";")), __main_add_size(__main_get_part(var__main_txt, "4", ";")), __main_get_part(var__main_txt, "2", ";"), __main_get_part(var__main_txt, "4", ";"), __main_get_part(var__main_txt, "3", ";")});
@@ -568,9 +568,9 @@ namespace Dbasic
 
                 // Moves forward only while curpage < pages, so paging stops at the last page. Both
                 // values are kept as strings, and an empty one counts as 0.
-                if (Convert.ToDouble((var__main_curpage == "" ? 0 : Convert.ToDouble(var__main_curpage, cul)), cul) < Convert.ToDouble((var__main_pages == "" ? 0 : Convert.ToDouble(var__main_pages, cul)), cul))
+                if ((var__main_curpage == "" ? 0 : Convert.ToDouble(var__main_curpage, cul)) < (var__main_pages == "" ? 0 : Convert.ToDouble(var__main_pages, cul)))
                 {
-                    var__main_curpage = (Convert.ToDouble((var__main_curpage == "" ? 0 : Convert.ToDouble(var__main_curpage, cul)), cul) + Convert.ToDouble(1, cul)).ToString(cul);
+                    var__main_curpage = ((var__main_curpage == "" ? 0 : Convert.ToDouble(var__main_curpage, cul)) + 1).ToString(cul);
                     __main_fill_page(var__main_curpage);
                 }
 
@@ -592,9 +592,9 @@ namespace Dbasic
             {
 
                 // Moves back only while curpage > 1, so the page number never goes below 1.
-                if (Convert.ToDouble((var__main_curpage == "" ? 0 : Convert.ToDouble(var__main_curpage, cul)), cul) > Convert.ToDouble(1, cul))
+                if ((var__main_curpage == "" ? 0 : Convert.ToDouble(var__main_curpage, cul)) > 1)
                 {
-                    var__main_curpage = (Convert.ToDouble((var__main_curpage == "" ? 0 : Convert.ToDouble(var__main_curpage, cul)), cul) - Convert.ToDouble(1, cul)).ToString(cul);
+                    var__main_curpage = ((var__main_curpage == "" ? 0 : Convert.ToDouble(var__main_curpage, cul)) - 1).ToString(cul);
                     __main_fill_page(var__main_curpage);
                 }
 
@@ -644,8 +644,8 @@ namespace Dbasic
                 // Page count is the whole part of recs / 6, and the next line adds one when there
                 // is a remainder. For example, 14 rows give "2.333…", which becomes "2" and then
                 // 3; 12 rows give 2; 0 rows give 0 pages while curpage is still "1".
-                var__main_pages = __main_myround((Convert.ToDouble((var__main_recs == "" ? 0 : Convert.ToDouble(var__main_recs, cul)), cul) / Convert.ToDouble(6, cul)).ToString(cul)); ;
-                if ((Convert.ToDouble((var__main_recs == "" ? 0 : Convert.ToDouble(var__main_recs, cul)), cul) % Convert.ToDouble(6, cul)) > Convert.ToDouble(0, cul)) var__main_pages = (Convert.ToDouble((var__main_pages == "" ? 0 : Convert.ToDouble(var__main_pages, cul)), cul) + Convert.ToDouble(1, cul)).ToString(cul);
+                var__main_pages = __main_myround(((var__main_recs == "" ? 0 : Convert.ToDouble(var__main_recs, cul)) / 6).ToString(cul));
+                if ((var__main_recs == "" ? 0 : Convert.ToDouble(var__main_recs, cul)) % 6 > 0) var__main_pages = ((var__main_pages == "" ? 0 : Convert.ToDouble(var__main_pages, cul)) + 1).ToString(cul);
                 var__main_ok = false;
                 var__main_sw0 = var__main_n;
                 // This loop stands in for a Select Case and runs at most twice. A matching code
@@ -768,7 +768,7 @@ namespace Dbasic
                 // LIKE with a trailing * matches any breed name starting with that letter. The
                 // title shows the number of rows left after the filter.
                 __main_table1.dataTable.DefaultView.RowFilter = "Breed LIKE 'A*' OR Breed LIKE 'B*'";
-                __main_form4.Text = (("Filter: A-B (" + (__main_table1.dataTable.DefaultView.Count.ToString(cul) + (")" + ""))) + "");
+                __main_form4.Text = "Filter: A-B (" + __main_table1.dataTable.DefaultView.Count.ToString(cul) + ")";
                 return "";
             }
             catch (Exception eeeee)
@@ -863,26 +863,26 @@ namespace Dbasic
                 var__main_tmp = "";
                 // The picture path is relative, while the text file below is looked up under
                 // b4pdir.
-                __main_image1.MyBitmap = (Bitmap)Other.GetBitmapFromString(("groups" + ("\\" + (var__main_n + (".jpg" + "")))) + "");
-                if (File.Exists(Path.Combine(b4pdir, "groups" + ("\\" + (var__main_n + (".dat" + "")))) + ""))
+                __main_image1.MyBitmap = Other.GetBitmapFromString("groups\\" + var__main_n + ".jpg");
+                if (File.Exists(Path.Combine(b4pdir, "groups\\" + var__main_n + ".dat")))
                 {
-                    htStreams.Add("_main_c1", new CStreamReader(Path.Combine(b4pdir, "groups" + ("\\" + (var__main_n + (".dat" + "")))) + "", System.Text.Encoding.UTF8));
-                    var__main_t = (String)((StreamReader)htStreams["_main_c1"]).ReadLine();
+                    htStreams.Add("_main_c1", new CStreamReader(Path.Combine(b4pdir, "groups\\" + var__main_n + ".dat"), System.Text.Encoding.UTF8));
+                    var__main_t = ((StreamReader)htStreams["_main_c1"]).ReadLine();
                     var__main_txt = var__main_t == null ? "@eof@" : var__main_t;
                     // Every line, including the last one, is followed by CR LF, so the box keeps
                     // the file's line breaks and ends with one extra break.
                     if (!LCompareEqual(var__main_txt, @"@eof@"))
                     {
-                        var__main_tmp = ((var__main_tmp + var__main_txt) + ('\r'.ToString(cul) + '\n'.ToString(cul))) + "";
+                        var__main_tmp = var__main_tmp + var__main_txt + '\r'.ToString(cul) + '\n'.ToString(cul);
                     }
                     while (!LCompareEqual(var__main_txt, @"@eof@"))
                     {
-                        var__main_t = (String)((StreamReader)htStreams["_main_c1"]).ReadLine();
+                        var__main_t = ((StreamReader)htStreams["_main_c1"]).ReadLine();
                         var__main_tmp2 = var__main_t == null ? "@eof@" : var__main_t;
                         var__main_txt = var__main_tmp2;
                         if (!LCompareEqual(var__main_txt, @"@eof@"))
                         {
-                            var__main_tmp = ((var__main_tmp + var__main_txt) + ('\r'.ToString(cul) + '\n'.ToString(cul))) + "";
+                            var__main_tmp = var__main_tmp + var__main_txt + '\r'.ToString(cul) + '\n'.ToString(cul);
                         }
                     }
                     // This shares the "_main_c1" key with __main_fill_main_table, so the key must
@@ -984,7 +984,7 @@ namespace Dbasic
             {
                 // Same prefix filter as the A-B button, here covering five starting letters.
                 __main_table1.dataTable.DefaultView.RowFilter = ("Breed LIKE 'C*' OR Breed LIKE 'D*' OR Breed LIKE 'E*' OR Breed LIKE 'F*'" + " OR Breed LIKE 'G*'") + "";
-                __main_form4.Text = (("Filter: C-G (" + (__main_table1.dataTable.DefaultView.Count.ToString(cul) + (")" + ""))) + "");
+                __main_form4.Text = "Filter: C-G (" + __main_table1.dataTable.DefaultView.Count.ToString(cul) + ")";
                 return "";
             }
             catch (Exception eeeee)
