@@ -243,7 +243,6 @@ namespace Dbasic {
 			var__main_strI = "0";
 			var__main_strN = "1";
 			var__main_strB = "";
-			var__main_strI = "0";
 			// On an empty s, nStop is -1, so the loop never runs and "" is returned.
 			var__main_nStop = var__main_s.Length - 1d;
 			var__main_nCounter = double.Parse(var__main_strI, cul);

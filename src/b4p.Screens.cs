@@ -23,8 +23,7 @@ namespace Dbasic
             try {
 				// An empty n is read as 0, which gives a start of -6. Callers pass a page number
 				// of 1 or more.
-				double dd = 6 * ( ((var__main_n=="") ? 0 : double.Parse(var__main_n, cul)) - 1);
-				var_start = dd.ToString(cul);
+				var_start = (6 * ( ((var__main_n=="") ? 0 : double.Parse(var__main_n, cul)) - 1)).ToString(cul);
 				__main_form5.Text = var__main_titlos + " (" + var__main_curpage + "/" + var__main_pages + ")";
 				// A slot is filled only while its row index is below the record count. On the last
 				// page of 8 records (start 6), slots 1 and 2 get rows 6 and 7, and slots 3 to 6
@@ -274,7 +273,6 @@ namespace Dbasic
 			String NextSelectCaseVariable;
 			try {
 				var_m2 = "0";
-				var_m = "0";
 				var_m3 = "0";
 				NextSelectCaseVariable = __main_combobox2.SelectedIndex.ToString(cul);
 				if ((NextSelectCaseVariable == ("0"))) {
@@ -564,7 +562,6 @@ namespace Dbasic
 			string var_m = "";
 			string var_card = "";
 			string var_name_0 = "";
-			string var__main_n2 = "";
 			string var_group_5 = "";
 			string var_size_5 = "";
 			string var_sid = "";
@@ -594,10 +591,10 @@ namespace Dbasic
 					// table of streams throws if that key is still present, so the close and
 					// remove below must run before the next card opens.
 					htStreams.Add("_main_c1", new CStreamReader(Path.Combine(b4pdir, "breeds\\" + var_sid + ".dat"), Encoding.UTF8));
-					var__main_n2 = ((CStreamReader)htStreams["_main_c1"]).ReadLine();
+					var_m = ((CStreamReader)htStreams["_main_c1"]).ReadLine();
 					// A null from ReadLine is turned into the "@eof@" sentinel. A file line whose
 					// text is exactly "@eof@" therefore also ends the read.
-					var_line = (var__main_n2 == null ? "@eof@" : var__main_n2);
+					var_line = (var_m == null ? "@eof@" : var_m);
 					if (!LCompareEqual(var_line, ("@eof@"))) {
 						var_card = var_card + var_line + '\r'.ToString(cul) + '\n'.ToString(cul);
 					}

@@ -404,7 +404,6 @@ namespace Dbasic
         {
             String var__main_vals = "";
             String var__main_txt = "";
-            String var__main_txt2 = "";
 
             try
             {
@@ -427,8 +426,7 @@ namespace Dbasic
                     while (!LCompareEqual(var__main_txt, "@eof@"))
                     {
                         var__main_vals = ((StreamReader)htStreams["_main_c1"]).ReadLine();
-                        var__main_txt2 = var__main_vals == null ? "@eof@" : var__main_vals;
-                        var__main_txt = var__main_txt2;
+                        var__main_txt = var__main_vals == null ? "@eof@" : var__main_vals;
                         if (!LCompareEqual(var__main_txt, "@eof@")) __main_table1.AddRow(new object[] {__main_get_part(var__main_txt, "1", ";"), __main_add_cat(__main_get_part(var__main_txt, "2", ";")), __main_add_size(__main_get_part(var__main_txt, "4", ";")), __main_get_part(var__main_txt, "2", ";"), __main_get_part(var__main_txt, "4", ";"), __main_get_part(var__main_txt, "3", ";")});
                     }
                     // The stream is closed and its key removed only after the whole file has been
@@ -727,7 +725,6 @@ namespace Dbasic
             try
             {
 
-                var__main_lch = @"0";
                 var__main_lch = var__main_what[0].ToString(cul);
                 if (LCompareEqual(var__main_lch, @"-")) var__main_what = var__main_what.Remove(0, 1);
                 var__main_pos = var__main_what.IndexOf(".", 0).ToString(cul);
@@ -851,7 +848,6 @@ namespace Dbasic
         private String __main_group_info(String var__main_n)
         {
             String var__main_tmp = "";
-            String var__main_tmp2 = "";
             String var__main_t = "";
             String var__main_txt = "";
 
@@ -878,8 +874,7 @@ namespace Dbasic
                     while (!LCompareEqual(var__main_txt, @"@eof@"))
                     {
                         var__main_t = ((StreamReader)htStreams["_main_c1"]).ReadLine();
-                        var__main_tmp2 = var__main_t == null ? "@eof@" : var__main_t;
-                        var__main_txt = var__main_tmp2;
+                        var__main_txt = var__main_t == null ? "@eof@" : var__main_t;
                         if (!LCompareEqual(var__main_txt, @"@eof@"))
                         {
                             var__main_tmp = var__main_tmp + var__main_txt + '\r'.ToString(cul) + '\n'.ToString(cul);
