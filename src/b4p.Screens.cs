@@ -187,12 +187,11 @@ namespace Dbasic
 					__main_table1.dataTable.DefaultView.RowFilter = "Breed LIKE '*" + __main_textbox5.Text.Replace("'", "''") + "*'";
 				}
 				if (__main_table1.dataTable.DefaultView.Count.ToString(cul) == ("0")) {
-					// The RetryCancel result is stored as its integer value. 2 is
-					// DialogResult.Cancel, and Retry is any other value.
+					// The RetryCancel result is stored as the text of its integer value.
 					var_k = ((int) MessageBox.Show("No records found that matched to your search criteria...", "Search", MessageBoxButtons.RetryCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul);
 					// Cancel closes the search form with the empty filter still applied. Retry
 					// clears the box and keeps the search form open.
-					if (LCompareEqual(var_k, ("2"))) {
+					if (LCompareEqual(var_k, ((int) DialogResult.Cancel).ToString(cul))) {
 						__main_textbox5.Text = "";
 						__main_form11.close();
 					} else {
@@ -266,60 +265,60 @@ namespace Dbasic
 		/// </summary>
 		string __main_imagebutton8_buttonup()
 		{
-			string var_a = "";
-			string var_m = "";
-			string var_m2 = "";
-			string var_m3 = "";
+			string var_steps = "";
+			string var_age = "";
+			string var_size = "";
+			string var_years = "";
 			String NextSelectCaseVariable;
 			try {
-				var_m2 = "0";
-				var_m3 = "0";
+				var_size = "0";
+				var_years = "0";
 				NextSelectCaseVariable = __main_combobox2.SelectedIndex.ToString(cul);
 				if ((NextSelectCaseVariable == ("0"))) {
-					var_m2 = "S";
+					var_size = "S";
 				} else if ((NextSelectCaseVariable == ("1"))) {
-					var_m2 = "M";
+					var_size = "M";
 				} else if ((NextSelectCaseVariable == ("2"))) {
-					var_m2 = "L";
+					var_size = "L";
 				} else if ((NextSelectCaseVariable == ("3"))) {
-					var_m2 = "X";
+					var_size = "X";
 				}
-				var_m = __main_combobox3.SelectedIndex.ToString(cul);
+				var_age = __main_combobox3.SelectedIndex.ToString(cul);
 				// The first eight steps map to fixed human years (2, 6, 10, 12, 14, 16, 20, 24),
 				// whatever the size.
-				if (LCompareEqual(var_m, ("0"))) {
-					var_m3 = "2";
-				} else if (LCompareEqual(var_m, ("1"))) {
-					var_m3 = "6";
-				} else if (LCompareEqual(var_m, ("2"))) {
-					var_m3 = "10";
-				} else if (LCompareEqual(var_m, ("3"))) {
-					var_m3 = "12";
-				} else if (LCompareEqual(var_m, ("4"))) {
-					var_m3 = "14";
-				} else if (LCompareEqual(var_m, ("5"))) {
-					var_m3 = "16";
-				} else if (LCompareEqual(var_m, ("6"))) {
-					var_m3 = "20";
-				} else if (LCompareEqual(var_m, ("7"))) {
-					var_m3 = "24";
+				if (LCompareEqual(var_age, ("0"))) {
+					var_years = "2";
+				} else if (LCompareEqual(var_age, ("1"))) {
+					var_years = "6";
+				} else if (LCompareEqual(var_age, ("2"))) {
+					var_years = "10";
+				} else if (LCompareEqual(var_age, ("3"))) {
+					var_years = "12";
+				} else if (LCompareEqual(var_age, ("4"))) {
+					var_years = "14";
+				} else if (LCompareEqual(var_age, ("5"))) {
+					var_years = "16";
+				} else if (LCompareEqual(var_age, ("6"))) {
+					var_years = "20";
+				} else if (LCompareEqual(var_age, ("7"))) {
+					var_years = "24";
 				} else {
 					// From step 8 on, each step past 7 adds 5 years for S or M, 6 for L and 7 for
 					// X. Step 10 for L gives 24 + 6*3 = 42.
-					var_a = (__main_combobox3.SelectedIndex - 7).ToString(cul);
-					// With no size selected, var_m2 stays "0", none of these branches match, and
+					var_steps = (__main_combobox3.SelectedIndex - 7).ToString(cul);
+					// With no size selected, var_size stays "0", none of these branches match, and
 					// the label shows 0.
-					if (LCompareEqual(var_m2, ("S")) || LCompareEqual(var_m2, ("M"))) {
-						var_m3 = (24 + ( 5 * ((var_a == "") ? 0 : double.Parse(var_a, cul)))).ToString(cul);
+					if (LCompareEqual(var_size, ("S")) || LCompareEqual(var_size, ("M"))) {
+						var_years = (24 + ( 5 * ((var_steps == "") ? 0 : double.Parse(var_steps, cul)))).ToString(cul);
 					}
-					if (LCompareEqual(var_m2, ("L"))) {
-						var_m3 = (24 + ( 6 * ((var_a == "") ? 0 : double.Parse(var_a, cul)))).ToString(cul);
+					if (LCompareEqual(var_size, ("L"))) {
+						var_years = (24 + ( 6 * ((var_steps == "") ? 0 : double.Parse(var_steps, cul)))).ToString(cul);
 					}
-					if (LCompareEqual(var_m2, ("X"))) {
-						var_m3 = (24 + ( 7 * ((var_a == "") ? 0 : double.Parse(var_a, cul)))).ToString(cul);
+					if (LCompareEqual(var_size, ("X"))) {
+						var_years = (24 + ( 7 * ((var_steps == "") ? 0 : double.Parse(var_steps, cul)))).ToString(cul);
 					}
 				}
-				__main_label22.Text = var_m3;
+				__main_label22.Text = var_years;
 				return "";
 			}
             catch (Exception __dbasic_ex) {
@@ -561,27 +560,27 @@ namespace Dbasic
 		{
 			string var_m = "";
 			string var_card = "";
-			string var_name_0 = "";
-			string var_group_5 = "";
-			string var_size_5 = "";
+			string var_name = "";
+			string var_group = "";
+			string var_size = "";
 			string var_sid = "";
 			string var_line = "";
 			try {
-				var_name_0 = (string)(__main_table1.GetCell("Breed", (int) (var__main_n== "" ? 0 : double.Parse(var__main_n, cul)), true));
-				var_group_5 = (string)(__main_table1.GetCell("Group", (int) (var__main_n== "" ? 0 : double.Parse(var__main_n, cul)), true));
-				var_size_5 = (string)(__main_table1.GetCell("Size", (int) (var__main_n== "" ? 0 : double.Parse(var__main_n, cul)), true));
+				var_name = (string)(__main_table1.GetCell("Breed", (int) (var__main_n== "" ? 0 : double.Parse(var__main_n, cul)), true));
+				var_group = (string)(__main_table1.GetCell("Group", (int) (var__main_n== "" ? 0 : double.Parse(var__main_n, cul)), true));
+				var_size = (string)(__main_table1.GetCell("Size", (int) (var__main_n== "" ? 0 : double.Parse(var__main_n, cul)), true));
 				var_sid = (string)(__main_table1.GetCell("Aa", (int) (var__main_n== "" ? 0 : double.Parse(var__main_n, cul)), true));
 				// Only S, M and L are spelled out. Any other stored size, such as X, is shown as
 				// stored.
-				if (LCompareEqual(var_size_5, ("S"))) {
-					var_size_5 = "Small";
-				} else if (LCompareEqual(var_size_5, ("M"))) {
-					var_size_5 = "Medium";
-				} else if (LCompareEqual(var_size_5, ("L"))) {
-					var_size_5 = "Large";
+				if (LCompareEqual(var_size, ("S"))) {
+					var_size = "Small";
+				} else if (LCompareEqual(var_size, ("M"))) {
+					var_size = "Medium";
+				} else if (LCompareEqual(var_size, ("L"))) {
+					var_size = "Large";
 				}
 				__main_image4.MyBitmap = Other.GetBitmapFromString("breeds\\" + var_sid + ".jpg");
-				__main_label16.Text = var_name_0 + '\n'.ToString(cul) + '\r'.ToString(cul) + "Group: " + var_group_5 + '\n'.ToString(cul) + '\r'.ToString(cul) + "Size: " + var_size_5;
+				__main_label16.Text = var_name + '\n'.ToString(cul) + '\r'.ToString(cul) + "Group: " + var_group + '\n'.ToString(cul) + '\r'.ToString(cul) + "Size: " + var_size;
 				// Cleared first so that a breed with no .dat file does not show the notes of the
 				// card opened before it.
 				__main_textbox4.Text = "";

@@ -244,11 +244,11 @@ namespace Dbasic
                 // ends right here.
                 if (shownForm != null) Application.Run(shownForm);
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
                 // Any exception during startup ends the program after this message, because the
                 // constructor then returns to Main.
-                MessageBox.Show("Error loading program.\n" + eeeee.Message, "Basic4ppc", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                MessageBox.Show("Error loading program.\n" + exc.Message, "Basic4ppc", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
         }
 
@@ -372,9 +372,9 @@ namespace Dbasic
                 __main_form7.show();
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_menu9_click");
+                ShowError(exc, "__main_menu9_click");
                 return "";
             }
         }
@@ -391,9 +391,9 @@ namespace Dbasic
                 __main_table1.dataTable.DefaultView.Sort = "Size ASC";
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_imagebutton18_buttonup");
+                ShowError(exc, "__main_imagebutton18_buttonup");
                 return "";
             }
         }
@@ -443,9 +443,9 @@ namespace Dbasic
                 __main_table1.dataTable.DefaultView.Sort = "Breed ASC";
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_fill_main_table");
+                ShowError(exc, "__main_fill_main_table");
                 return "";
             }
         }
@@ -461,9 +461,9 @@ namespace Dbasic
                 __main_textbox3.handled = true;
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_textbox3_keypress");
+                ShowError(exc, "__main_textbox3_keypress");
                 return "";
             }
         }
@@ -478,9 +478,9 @@ namespace Dbasic
                 __main_textbox2.handled = true;
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_textbox2_keypress");
+                ShowError(exc, "__main_textbox2_keypress");
                 return "";
             }
         }
@@ -495,9 +495,9 @@ namespace Dbasic
                 __main_form10.close();
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_menu16_click");
+                ShowError(exc, "__main_menu16_click");
                 return "";
             }
         }
@@ -515,9 +515,9 @@ namespace Dbasic
                 else CloseProgram();
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_menu30_click");
+                ShowError(exc, "__main_menu30_click");
                 return "";
             }
         }
@@ -532,9 +532,9 @@ namespace Dbasic
                 __main_show_size(@"1");
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_imagebutton9_buttonup");
+                ShowError(exc, "__main_imagebutton9_buttonup");
                 return "";
             }
         }
@@ -549,9 +549,9 @@ namespace Dbasic
 
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_imagebutton13_buttonup");
+                ShowError(exc, "__main_imagebutton13_buttonup");
                 return "";
             }
         }
@@ -574,9 +574,9 @@ namespace Dbasic
 
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_imagebutton6_buttonup");
+                ShowError(exc, "__main_imagebutton6_buttonup");
                 return "";
             }
         }
@@ -598,9 +598,9 @@ namespace Dbasic
 
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_imagebutton5_buttonup");
+                ShowError(exc, "__main_imagebutton5_buttonup");
                 return "";
             }
         }
@@ -616,9 +616,9 @@ namespace Dbasic
                 else CloseProgram();
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_menu36_click");
+                ShowError(exc, "__main_menu36_click");
                 return "";
             }
         }
@@ -702,9 +702,9 @@ namespace Dbasic
                 __main_form5.show();
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_show_breed");
+                ShowError(exc, "__main_show_breed");
                 return "";
             }
         }
@@ -731,9 +731,9 @@ namespace Dbasic
                 if (!LCompareEqual(var__main_pos, (-1).ToString(cul))) return Other.SubString(var__main_what, 0, (var__main_pos == "" ? 0 : Convert.ToInt32(var__main_pos, cul)));
                 else return var__main_what;
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_myround");
+                ShowError(exc, "__main_myround");
                 return "";
             }
         }
@@ -748,9 +748,9 @@ namespace Dbasic
                 __main_show_breed(@"4");
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_ib4_buttonup");
+                ShowError(exc, "__main_ib4_buttonup");
                 return "";
             }
         }
@@ -768,9 +768,9 @@ namespace Dbasic
                 __main_form4.Text = "Filter: A-B (" + __main_table1.dataTable.DefaultView.Count.ToString(cul) + ")";
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_imagebutton12_buttonup");
+                ShowError(exc, "__main_imagebutton12_buttonup");
                 return "";
             }
         }
@@ -785,9 +785,9 @@ namespace Dbasic
 
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_imagebutton24_buttonup");
+                ShowError(exc, "__main_imagebutton24_buttonup");
                 return "";
             }
         }
@@ -802,9 +802,9 @@ namespace Dbasic
                 __main_form12.show();
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_imagebutton7_buttonup");
+                ShowError(exc, "__main_imagebutton7_buttonup");
                 return "";
             }
         }
@@ -819,9 +819,9 @@ namespace Dbasic
 
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_imagebutton26_buttonup");
+                ShowError(exc, "__main_imagebutton26_buttonup");
                 return "";
             }
         }
@@ -836,9 +836,9 @@ namespace Dbasic
                 __main_show_breed(@"2");
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_ib2_buttonup");
+                ShowError(exc, "__main_ib2_buttonup");
                 return "";
             }
         }
@@ -893,9 +893,9 @@ namespace Dbasic
 
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_group_info");
+                ShowError(exc, "__main_group_info");
                 return "";
             }
         }
@@ -910,9 +910,9 @@ namespace Dbasic
                 __main_textbox1.handled = true;
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_textbox1_keypress");
+                ShowError(exc, "__main_textbox1_keypress");
                 return "";
             }
         }
@@ -928,9 +928,9 @@ namespace Dbasic
                 else CloseProgram();
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_menu13_click");
+                ShowError(exc, "__main_menu13_click");
                 return "";
             }
         }
@@ -945,9 +945,9 @@ namespace Dbasic
                 __main_form12.close();
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_menu10_click");
+                ShowError(exc, "__main_menu10_click");
                 return "";
             }
         }
@@ -963,9 +963,9 @@ namespace Dbasic
                 else CloseProgram();
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_menu19_click");
+                ShowError(exc, "__main_menu19_click");
                 return "";
             }
         }
@@ -982,9 +982,9 @@ namespace Dbasic
                 __main_form4.Text = "Filter: C-G (" + __main_table1.dataTable.DefaultView.Count.ToString(cul) + ")";
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_imagebutton15_buttonup");
+                ShowError(exc, "__main_imagebutton15_buttonup");
                 return "";
             }
         }
@@ -1000,9 +1000,9 @@ namespace Dbasic
 
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_ib8_buttonup");
+                ShowError(exc, "__main_ib8_buttonup");
                 return "";
             }
         }
@@ -1017,9 +1017,9 @@ namespace Dbasic
                 __main_form7.show();
                 return "";
             }
-            catch (Exception eeeee)
+            catch (Exception exc)
             {
-                ShowError(eeeee, "__main_menu39_click");
+                ShowError(exc, "__main_menu39_click");
                 return "";
             }
         }
